@@ -1,0 +1,9 @@
+using SQLite;
+
+namespace AlvaLor.Database.ConnectionHandler
+{
+    public interface ISQLite
+    {
+        SQLiteConnection GetConnection();
+    }
+}

@@ -1,0 +1,18 @@
+using AlvaLor.PrilatixLogic;
+
+namespace AlvaLor.Logic.Page4_1CoolingDeviceModel
+{
+    public class CoolingDeviceModel
+    {
+        private int index;
+		public int Index {
+			get{ return index; }
+			set{ index = value; }
+		}
+		ArticleModelPHP _ArticleModelPHP;
+		public ArticleModelPHP ArticleModelPHP {
+			get { return _ArticleModelPHP; }
+			set { _ArticleModelPHP = value; }
+		}
+    }
+}

@@ -1,0 +1,11 @@
+namespace AlvaLor.Logic.Page4_4_FanAltitude
+{
+    public class FanAltitudeModel
+    {
+        private int index;
+		public int Index {
+			get{ return index; }
+			set{ index = value; }
+		}
+    }
+}

@@ -1,0 +1,100 @@
+/*
+ * Lists all enclosure groups from the database, records the chosen position in the shared session
+ * and, if a button was given, enables or disables it. When Index changes and handlers are
+ * attached, the index goes to SessionModel.Instance.CasingModel. A given button is then disabled
+ * for the group "SO" and enabled for any other group.
+ */
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using AlvaLor.Logic.SessionModel;
+using AlvaLor.Database.ConnectionHandler;
+using Xamarin.Forms;
+using AlvaLor.Database.Models;
+
+namespace AlvaLor.ViewModel.Page3CasingViewModel
+{
+    // ViewModel of Casingview or also called Page 3
+    class CasingViewModel : INotifyPropertyChanged
+    {
+
+
+        public CasingViewModel(Button buttonNext = null)
+        {
+            _buttonNext = buttonNext;
+        }
+
+
+
+        #region Binding Lists
+        private Button _buttonNext;
+        private List<AlvaLor.Database.Models.gehaeuse_gr> l_gehaeuse;
+        public List<AlvaLor.Database.Models.gehaeuse_gr> l_Gehaeuse
+        {
+            get
+            {
+                if (object.Equals(null, l_gehaeuse))
+                {
+                    l_gehaeuse = new List<AlvaLor.Database.Models.gehaeuse_gr>();
+                }
+                // Every read re-queries the database and replaces the stored list, and
+                // OnPropertyChanged indexes into the result of the last read.
+                l_gehaeuse = Requests_gehaeuse_gr.Instance.GetAllItems();
+                return l_gehaeuse;
+            }
+        }
+        #endregion
+        #region Binding Variabals
+        private int index;
+
+        public int Index
+        {
+            get { return index; }
+            set
+            {
+                if (index != value)
+                {
+                    index = value;
+                    OnPropertyChanged("Index");
+                }
+            }
+        }
+        #endregion
+
+        #region Property Changed
+        protected virtual void OnPropertyChanged(string propertyName)
+        {
+            if (PropertyChanged != null)
+            {
+                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+                if (propertyName.Equals("Index"))
+                {
+                    SessionModel.Instance.CasingModel.Index = index;
+                    // Without a button, only the session index is updated.
+                    if (!object.Equals(_buttonNext, null))
+                    {
+                        // Uses the list from the last l_Gehaeuse read, so that list must have been
+                        // read (for example by the binding) before Index changes, and Index must
+                        // be within its count.
+                        if (l_gehaeuse[index].Gruppe.Equals("SO"))
+                        {
+                            _buttonNext.Style = (Style)Xamarin.Forms.Application.Current.Resources["buttonDeactivatedStyle"];
+                            _buttonNext.IsEnabled = false;
+                        }
+                        else
+                        {
+                            _buttonNext.Style = (Style)Xamarin.Forms.Application.Current.Resources["buttonSecondaryStyle"];
+                            _buttonNext.IsEnabled = true;
+                        }
+                    }
+                }
+
+
+            }
+
+        }
+        public event PropertyChangedEventHandler PropertyChanged;
+        #endregion
+
+    }
+}
