@@ -6,6 +6,39 @@ namespace AlvaLor
 {
     public partial class App : Application, IContentPageExtension, IDisposable
     {
+        private NavigationPage _NavPage;
+        private bool disposedValue;
+
+        public NavigationPage NavPage { get { return this._NavPage; } }
+
+        public App()
+        {
+            InitializeComponent();
+
+            var page1 = new Page1ProjectTitle();
+            _NavPage = new NavigationPage(page1);
+            page1.NavPage = _NavPage;
+            NavigationPage.SetHasNavigationBar(page1, false);
+            MainPage = _NavPage;
+        }
+
+        public void setAnimation()
+        {
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (!disposedValue)
+            {
+                disposedValue = true;
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+        }
+
         private void InitializeComponent()
         {
             var resources = new ResourceDictionary();

@@ -39,7 +39,7 @@ namespace AlvaLor
                 BackgroundColor = Color.Transparent,
                 TextColor = Color.White,
                 FontAttributes = FontAttributes.Bold,
-                Style = (Style)Application.Current.Resources["labelBasicStyle"],
+                Style = (Style)Application.Current.Resources["labelLineHeading"],
             };
             StackLayout stackLayout = new StackLayout
             {

@@ -3,7 +3,7 @@ using AlvaLor.Logic.SessionModel;
 using AlvaLor.ViewModel.Page2ParameterViewModel;
 using System;
 using System.Text.RegularExpressions;
-using static AlvaLor.PrilatixLogic;
+using AlvaLor.PrilatixLogic;
 
 namespace AlvaLor
 {

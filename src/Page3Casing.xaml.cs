@@ -3,9 +3,7 @@ using CustomRenderer;
 using System;
 using System.Linq;
 using AlvaLor.Database.Models;
-using AlvaLor.Logic.Logger.DataLogger;
 using AlvaLor.Logic.SessionModel;
-using AlvaLor.Resources;
 
 using AlvaLor.ViewModel.Page3CasingViewModel;
 

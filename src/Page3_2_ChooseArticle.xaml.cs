@@ -3,7 +3,6 @@ using AlvaLor.Database.Models;
 using AlvaLor.Helper;
 using AlvaLor.Interfaces;
 using AlvaLor.ListViewModels;
-using AlvaLor.Logic.SessionModel.Sub;
 using AlvaLor.ViewModel.Page3_2ChooseArticleViewModel;
 using Rg.Plugins.Popup.Extensions;
 using System;

@@ -5,16 +5,12 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Rg.Plugins.Popup.Services;
 using Rg.Plugins.Popup.Extensions;
-using AlvaLor.DAL.SQLite.DBObjects;
-using AlvaLor.DAL;
 using AlvaLor.Interfaces;
 using AlvaLor.ListViewModels;
-using AlvaLor.Logic.PowerPoints;
 using System.ComponentModel;
 using Xamarin.Forms.Xaml;
 using AlvaLor.Logic.SessionModel;
 using AlvaLor.ViewModel.Page3_3PositionViewModel;
-using AlvaLor.Definitions.General;
 
 namespace AlvaLor
 {

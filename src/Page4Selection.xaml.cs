@@ -186,7 +186,7 @@ namespace AlvaLor
 
         void buttonAirHeatClicked(object sender, EventArgs e)
         {
-            double minWarmingPower = Calculator.calculateWarmingPower(double.Parse(SessionModel.Instance.PowerDissipationModel.Power), SessionModel.Instance.ParameterModel.MinTempOut, SessionModel.Instance.ParameterModel.MinTempOut);
+            double minWarmingPower = Calculator.calculateWarmingPower(double.Parse(SessionModel.Instance.PowerDissipationModel.Power), SessionModel.Instance.ParameterModel.MinTempOut, SessionModel.Instance.ParameterModel.MaxTempOut);
 
             Dictionary<string, List<ArticleModelPHP>> allHeatChangersDevicesResult = getAllAAHeatChangers(SessionModel.Instance.ChooseArticleModel
                 , SessionModel.Instance.PositionModel.Index

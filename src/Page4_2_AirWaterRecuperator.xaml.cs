@@ -67,9 +67,9 @@ namespace AlvaLor
 				//set start index
 				this._dropdownVolumeFlow.PickerControl.SelectedIndex = 1;
 
-				//necessary, because selected index property does not trigger value changed event !!!
-				SessionModel.Instance.AirWaterRecuperatorModel.VolumeIndex = _dropdownVolumeFlow.PickerControl.SelectedIndex;
-				SessionModel.Instance.AirWaterRecuperatorModel.FlowTempIndex = _dropdownFlowTemperature.PickerControl.SelectedIndex;
+				//necessary, because a start index equal to the view model's raises no value changed event, so the shown values are stored here
+				SessionModel.Instance.AirWaterRecuperatorModel.Volume = (this.BindingContext as AirWaterRecuperatorViewModel).L_volume[_dropdownVolumeFlow.PickerControl.SelectedIndex];
+				SessionModel.Instance.AirWaterRecuperatorModel.FlowTemp = (this.BindingContext as AirWaterRecuperatorViewModel).L_flowTemp[_dropdownFlowTemperature.PickerControl.SelectedIndex];
 			}
 		}
 

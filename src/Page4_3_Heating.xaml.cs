@@ -66,8 +66,8 @@ namespace AlvaLor
         //Get all available Heating Devices
         public static Dictionary<string, List<PrilatixLogic.ArticleModelPHP>> getAllHeaterDevices(ChooseArticleModel caseObj, int position, int potential, int frequency, int surfaceHatLoss, double minCoolingPower)
         {
-            List<geraete> allDbHeaters = ConnectionHandler.Requests_geraete.Instance.getHeatersForPotential(SessionModel.Instance.ParameterModel, surfaceHatLoss);
-            return ConnectionHandler.Requests_geraete.Instance.matchCursor(allDbHeaters,PrilatixLogic.TYPE.TYPE_HEATING, caseObj, position, minCoolingPower);
+            List<geraete> allDbHeaters = Database.ConnectionHandler.Requests_geraete.Instance.getHeatersForPotential(SessionModel.Instance.ParameterModel, surfaceHatLoss);
+            return Database.ConnectionHandler.Requests_geraete.Instance.matchCursor(allDbHeaters,PrilatixLogic.TYPE.TYPE_HEATING, caseObj, position, minCoolingPower);
         }
 
         private void buttonNextClicked(object sender, EventArgs e)

@@ -3,7 +3,6 @@ using AlvaLor.Database.Models;
 using AlvaLor.Interfaces;
 using AlvaLor.Logic.Calculator;
 using AlvaLor.Logic.SessionModel;
-using AlvaLor.Model;
 using AlvaLor.PrilatixLogic;
 using AlvaLor.ViewModel.Page4_4_FanAltitude;
 using Rg.Plugins.Popup.Extensions;

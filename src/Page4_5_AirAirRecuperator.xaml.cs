@@ -12,7 +12,6 @@ using AlvaLor.PrilatixLogic;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System.Collections.Generic;
-using AlvaLor.Db;
 using Rg.Plugins.Popup.Services;
 
 namespace AlvaLor
@@ -93,7 +92,7 @@ namespace AlvaLor
                 {
                     _dropdownAADevice.LblText.Text = AirAirDeviceListViewCellModelCollection.FirstOrDefault().DisplayName;
                     SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP = AirAirDeviceListViewCellModelCollection.FirstOrDefault().ArticleModelPHP;
-                   
+                    SessionModel.Instance.DeviceModel.Article = SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP;
                 }
                 catch (Exception e)
                 {
@@ -107,6 +106,7 @@ namespace AlvaLor
             _dropdownAADevice.LblText.Text = ((AirAirDeviceListViewCellModel)((ListView)sender).SelectedItem).DisplayName;
             SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP = ((AirAirDeviceListViewCellModel)((ListView)sender).SelectedItem).ArticleModelPHP;
             var temp = SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP;
+            SessionModel.Instance.DeviceModel.Article = temp;
             Navigation.PopPopupAsync();
         }
 

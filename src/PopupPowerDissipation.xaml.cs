@@ -1,7 +1,6 @@
 using System;
 
 
-using AlvaLor.ViewModel.BaseClasses;
 using AlvaLor.Interfaces;
 using AlvaLor.Logic.SessionModel;
 using AlvaLor.Logic.Calculator;

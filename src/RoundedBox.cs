@@ -1,5 +1,5 @@
 /*
- * Adds a bindable CornerRadius to BoxView; this class only stores the value and draws nothing
+ * A BoxView under a name of its own; its CornerRadius is BoxView's, and this class draws nothing
  * itself.
  */
 namespace AlvaLor
@@ -8,16 +8,5 @@ namespace AlvaLor
 
     public class RoundedBox : BoxView
     {
-        /// <summary>
-        /// Defaults to zero, meaning square corners unless set.
-        /// </summary>
-        public static readonly BindableProperty CornerRadiusProperty =
-            BindableProperty.Create(nameof(CornerRadius), typeof(double), typeof(RoundedBox), default(double), BindingMode.OneWay);
-
-        public double CornerRadius
-        {
-            get => (double) GetValue(CornerRadiusProperty);
-            set => SetValue(CornerRadiusProperty, value);
-        }
     }
 }

@@ -11,6 +11,7 @@ namespace AlvaLor
     using System.Reflection;
     using System.Globalization;
     using Xamarin.Forms;
+    using Xamarin.Forms.Xaml;
 
     [ContentProperty("Text")]
     public class TranslateExtension : IMarkupExtension

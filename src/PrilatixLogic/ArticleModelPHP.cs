@@ -8,6 +8,15 @@ using System;
 
 namespace AlvaLor.PrilatixLogic
 {
+    //Art der Belüftung: hinten/vorne oder seitlich (Wand = 1, Dach =2)
+    public enum MOUNT { MOUNT_WALL = 1, MOUNT_ROOF }
+
+    //Gerätearten
+    public enum TYPE { TYPE_COOLER = 1, TYPE_AACHANGER, TYPE_FAN, TYPE_AWCHANGER, TYPE_HEATING }
+
+    //Aufstellung im Freien, hinter den sieben Aufstellungsarten
+    public enum Position { OUTDOOR = 8 }
+
     public class ArticleModelPHP {
 
         private int index;

@@ -106,7 +106,7 @@ namespace AlvaLor.Database.ConnectionHandler
         /// <summary>
         /// Each row becomes an ArticleModelPHP and is kept only if getPower reaches minCoolingPower
         /// and fitsInCase accepts caseObj and position. Kept rows whose getWandDach equals
-        /// WallDevice.YES go to resultWall; other kept rows go to resultRoof unless position is
+        /// MOUNT.MOUNT_WALL go to resultWall; other kept rows go to resultRoof unless position is
         /// Position.OUTDOOR, in which case they are dropped. Example: with minCoolingPower 500, a
         /// fitting non-wall device with power 800 lands in resultRoof; with position OUTDOOR the
         /// same device appears in neither list.
@@ -172,7 +172,7 @@ namespace AlvaLor.Database.ConnectionHandler
 
                     //if WandDach is false, yes device can only installed outdoor
                     //and must therefore be installed on the switching cabinet roof
-                    if (article.getWandDach() == (int)WallDevice.YES)
+                    if (article.getWandDach() == (int)MOUNT.MOUNT_WALL)
                         je2_resultWall.Add(article);
 
                     //if the selected position is 'outdoor', do nothing
