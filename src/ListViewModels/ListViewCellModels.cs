@@ -29,11 +29,7 @@ namespace AlvaLor.ListViewModels
         public double Power { get; set; }
     }
 
-    public class AirAirDeviceListViewCellModel
+    public class AirAirDeviceListViewCellModel : CoolingDeviceListViewCellModel
     {
-        public ArticleModelPHP ArticleModelPHP { get; set; }
-        public string ArticleId { get; set; }
-        public string DisplayName { get; set; }
-        public double Power { get; set; }
     }
 }
