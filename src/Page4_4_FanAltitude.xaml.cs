@@ -40,6 +40,8 @@ namespace AlvaLor
 
                 _dropdownAltitude.PickerControl.SetBinding(Picker.SelectedIndexProperty, "Index");
                 _dropdownAltitude.PickerControl.SelectedIndex = 0;
+                // the start index raises no value changed event, so the shown altitude is stored here, shifted by one as the view model does
+                SessionModel.Instance.FanAltitudeModel.Index = _dropdownAltitude.PickerControl.SelectedIndex + 1;
             }
         }
 
