@@ -74,6 +74,7 @@ namespace AlvaLor.Tests
             var frequency = ((Page2Parameter)phone.Activity.CurrentPage).FindByName<LabelAndPicker>("_frequency").PickerControl;
             phone.Do("pick _voltage 1");
             Assert.Equal(new[] { "0 Hz" }, frequency.Items);
+            Assert.Equal((1, 0), (Session.ParameterModel.Voltage, Session.ParameterModel.Frequence)); // the 0 Hz shown is used
             phone.Do("pick _voltage 3", "tap Header", "tap _buttonNext"); // a new parameters page shows the session's values
             screen = phone.Do();
             Assert.Contains("picker: 30 °C", screen);

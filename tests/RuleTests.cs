@@ -169,16 +169,20 @@ namespace AlvaLor.Tests
             Assert.Equal(wall, string.Join(",", result["resultWall"].Select(a => a.getArtNr())));
         }
 
-        // Frequency is only taken while the voltage index is above 1 (115 V or more); -1 is ignored.
+        // From 230 V / 60 Hz: any frequency is taken at 115 V or more, only 0 Hz at 24 or 48 V;
+        // -1 is ignored.
         [Theory]
-        [InlineData(2, 2, 2)]  // 115 V: 60 Hz taken
-        [InlineData(1, 1, 0)]  // 48 V: 50 Hz dropped
-        [InlineData(3, -1, 0)] // no selection ignored
-        public void FrequencyNeedsHigherVoltage(int voltage, int frequency, int expected)
+        [InlineData(2, 1, 1)]  // 115 V: 50 Hz taken
+        [InlineData(1, 0, 0)]  // 48 V: 0 Hz taken
+        [InlineData(1, 1, 2)]  // 48 V: 50 Hz dropped
+        [InlineData(3, -1, 2)] // no selection ignored
+        public void FrequencyAtLowVoltageOnlyZero(int voltage, int frequency, int expected)
         {
             SessionModel.Instance.ParameterModel = new ParameterModel();
             var vm = new ParameterViewModel();
             vm.PropertyChanged += (s, e) => { };
+            vm.Voltage = 3;
+            vm.Frequence = 2;
             vm.Voltage = voltage;
             vm.Frequence = frequency;
             Assert.Equal(expected, vm.Frequence);

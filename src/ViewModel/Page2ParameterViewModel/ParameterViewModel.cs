@@ -2,8 +2,8 @@
  * Provides the picker lists for ambient temperatures, supply voltage and frequency, and copies
  * each selected index into SessionModel.Instance.ParameterModel as soon as it changes. The four
  * properties hold positions in these lists, not the values themselves, and the session receives
- * the same positions. Frequency only accepts a change while a higher voltage is selected, so the
- * voltage must be chosen first. Session writes happen only while at least one PropertyChanged
+ * the same positions. Frequency only accepts a change while a higher voltage is selected; at 24 or
+ * 48 V it only takes 0 Hz, the one frequency the page offers there. Session writes happen only while at least one PropertyChanged
  * handler is attached.
  */
 using System.Collections.Generic;
@@ -103,9 +103,10 @@ namespace AlvaLor.ViewModel.Page2ParameterViewModel
             {
                 // Three conditions apply: the index must differ, -1 (the picker's no-selection
                 // index) is ignored, and the voltage index must be above 1, which means 115 or
-                // higher in l_Voltage. For example, with Voltage 3 (230), setting Frequence to 1
-                // (50) is stored; with Voltage 1 (48), it is dropped and no event is raised.
-                if (frequence != value && -1 != value && voltage > 1)
+                // higher in l_Voltage, unless the index is 0 (0 Hz). For example, with Voltage 3
+                // (230), setting Frequence to 1 (50) is stored; with Voltage 1 (48), it is dropped
+                // and no event is raised, while 0 (0 Hz) is stored.
+                if (frequence != value && -1 != value && (voltage > 1 || value == 0))
                 {
                     frequence = value;
                     OnPropertyChanged("Frequence");
