@@ -178,28 +178,9 @@ namespace PhonePlatform
                 case TextCell textCell:
                     return textCell.Text;
                 case ViewCell viewCell:
-                    return string.Join(" ", Texts(viewCell.View));
+                    return string.Join(" ", Descendants(viewCell.View).OfType<Label>().Select(l => l.Text).Where(t => !string.IsNullOrEmpty(t)));
             }
             return cell.BindingContext?.ToString();
-        }
-
-        private static IEnumerable<string> Texts(Element element)
-        {
-            if (element is VisualElement visual && !visual.IsVisible)
-            {
-                yield break;
-            }
-            if (element is Label label && !string.IsNullOrEmpty(label.Text))
-            {
-                yield return label.Text;
-            }
-            foreach (var child in element.LogicalChildren)
-            {
-                foreach (var text in Texts(child))
-                {
-                    yield return text;
-                }
-            }
         }
 
         private void Tap(string name)
