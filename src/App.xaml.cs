@@ -60,7 +60,7 @@ namespace AlvaLor
             resources.Add("fontSizeMedium", new OnPlatform<double> { iOS = 14d, Android = 16d });
             resources.Add("fontSizeLarge", new OnPlatform<double> { iOS = 16d, Android = 18d });
             resources.Add("fontSizeExtraLarge", new OnPlatform<double> { iOS = 18d, Android = 20d });
-            resources.Add("standardFont", (Font)new FontTypeConverter().ConvertFromInvariantString("Helvetica"));
+            resources.Add("standardFont", "Helvetica");
 
             var outerLayout = new Style(typeof(StackLayout));
             AddSetter(outerLayout, View.MarginProperty, new Thickness(0d, 10d, 0d, 0d));

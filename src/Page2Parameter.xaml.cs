@@ -41,7 +41,7 @@ namespace AlvaLor
 					}
 					this._outerTemperature.PickerControl.SetBinding(Picker.SelectedIndexProperty, "MaxTempOut");
 
-					if (SessionModel.Instance.ParameterModel.MaxTempOut != 0)
+					if (SessionModel.Instance.ParameterModel.MaxTempOut != -1)
 					{
 						this._outerTemperature.PickerControl.SelectedIndex = SessionModel.Instance.ParameterModel.MaxTempOut;
 					}
@@ -58,7 +58,7 @@ namespace AlvaLor
 					}
 					this._innerTemperature.PickerControl.SetBinding(Picker.SelectedIndexProperty, "MinTempOut");
 
-					if (SessionModel.Instance.ParameterModel.MinTempOut != 0)
+					if (SessionModel.Instance.ParameterModel.MinTempOut != -1)
 					{
 						this._innerTemperature.PickerControl.SelectedIndex = SessionModel.Instance.ParameterModel.MinTempOut;
 					}
@@ -75,7 +75,7 @@ namespace AlvaLor
 					}
 					this._voltage.PickerControl.SetBinding(Picker.SelectedIndexProperty, "Voltage");
 
-					if (SessionModel.Instance.ParameterModel.Voltage != 0)
+					if (SessionModel.Instance.ParameterModel.Voltage != -1)
 					{
 						this._voltage.PickerControl.SelectedIndex = SessionModel.Instance.ParameterModel.Voltage;
 					}
@@ -91,7 +91,7 @@ namespace AlvaLor
 					}
 					this._frequency.PickerControl.SetBinding(Picker.SelectedIndexProperty, "Frequence");
 
-					if (SessionModel.Instance.ParameterModel.Frequence != 0)
+					if (SessionModel.Instance.ParameterModel.Frequence != -1)
 					{
 						this._frequency.PickerControl.SelectedIndex = SessionModel.Instance.ParameterModel.Frequence;
 					}

@@ -62,7 +62,7 @@ namespace AlvaLor
 
 				this._dropdownSystem.PickerControl.SetBinding(Picker.SelectedIndexProperty, "Index");
 
-				if (SessionModel.Instance.CasingModel.Index != 0)
+				if (SessionModel.Instance.CasingModel.Index != -1)
 				{
 					this._dropdownSystem.PickerControl.SelectedIndex = SessionModel.Instance.CasingModel.Index;
 				}

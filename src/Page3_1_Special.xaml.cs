@@ -44,8 +44,8 @@ namespace AlvaLor
 
                 _dropdownKFactor.PickerControl.SetBinding(Picker.SelectedIndexProperty, new Binding("Index"));
 
-                if(SessionModel.Instance.ParameterModel.MaxTempOut!=0)
-                    _dropdownKFactor.PickerControl.SelectedIndex = SessionModel.Instance.ParameterModel.MaxTempOut;
+                if(SessionModel.Instance.SpecialModel.Index!=-1)
+                    _dropdownKFactor.PickerControl.SelectedIndex = SessionModel.Instance.SpecialModel.Index;
                 else
                     _dropdownKFactor.PickerControl.SelectedIndex = 1;
 

@@ -212,6 +212,7 @@ namespace AlvaLor
 
             protected override void OnTapped()
             {
+                base.OnTapped();
             }
 
             public CustomCell()

@@ -97,6 +97,7 @@ namespace AlvaLor
         {
             lock (_locker)
             {
+                Popup.Disappearing -= _Popup_Disappearing;
                 Popup.Disappearing += _Popup_Disappearing;
                 Navigation.PushPopupAsync(Popup, true);
             }

@@ -104,7 +104,7 @@ namespace AlvaLor
             {
                 _dropdownCoolingDevice.ListView.ItemsSource = CoolingDeviceListViewCellModelCollection;
 
-                (BindingContext as CoolingDeviceViewModel).Sort = CoolingDeviceViewModel.EnmSortCondition.Wall;
+                (BindingContext as CoolingDeviceViewModel).Sort = SessionModel.Instance.DeviceModel.L_ArtModelWall.Count == 0 ? CoolingDeviceViewModel.EnmSortCondition.Roof : CoolingDeviceViewModel.EnmSortCondition.Wall;
 
                 foreach (var item in (BindingContext as CoolingDeviceViewModel).l_Article)
                 {
@@ -174,6 +174,8 @@ namespace AlvaLor
                 CoolingDeviceListViewCellModelCollection.Sort<double>(i => i.ArticleModelPHP.getPower());
 
                 _dropdownCoolingDevice.LblText.Text = CoolingDeviceListViewCellModelCollection.FirstOrDefault().DisplayName;
+                SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP = CoolingDeviceListViewCellModelCollection.FirstOrDefault().ArticleModelPHP;
+                SessionModel.Instance.DeviceModel.Article = CoolingDeviceListViewCellModelCollection.FirstOrDefault().ArticleModelPHP;
             }
             catch (Exception)
             {
@@ -205,6 +207,8 @@ namespace AlvaLor
                 CoolingDeviceListViewCellModelCollection.Sort<double>(i => i.ArticleModelPHP.getPower());
 
                 _dropdownCoolingDevice.LblText.Text = CoolingDeviceListViewCellModelCollection.FirstOrDefault().DisplayName;
+                SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP = CoolingDeviceListViewCellModelCollection.FirstOrDefault().ArticleModelPHP;
+                SessionModel.Instance.DeviceModel.Article = CoolingDeviceListViewCellModelCollection.FirstOrDefault().ArticleModelPHP;
             }
             catch (Exception)
             {

@@ -73,7 +73,7 @@ namespace AlvaLor
             {
                 _dropdownAADevice.ListView.ItemsSource = AirAirDeviceListViewCellModelCollection;
 
-                (BindingContext as AirAirRecuperatorViewModel).Sort = AirAirRecuperatorViewModel.EnmSortCondition.Wall;
+                (BindingContext as AirAirRecuperatorViewModel).Sort = SessionModel.Instance.DeviceModel.L_ArtModelWall.Count == 0 ? AirAirRecuperatorViewModel.EnmSortCondition.Roof : AirAirRecuperatorViewModel.EnmSortCondition.Wall;
                 foreach (ArticleModelPHP ArticleModelPHP in (BindingContext as AirAirRecuperatorViewModel).l_Article)
                 {
                     AirAirDeviceListViewCellModelCollection.Add(new AirAirDeviceListViewCellModel { ArticleModelPHP = ArticleModelPHP, ArticleId = ArticleModelPHP.getArtNr(), DisplayName = ArticleModelPHP.ToString(), Power = ArticleModelPHP.getPower() });
@@ -126,6 +126,8 @@ namespace AlvaLor
                 AirAirDeviceListViewCellModelCollection.Sort(i => i.ArticleModelPHP.getPower());
 
                 _dropdownAADevice.LblText.Text = AirAirDeviceListViewCellModelCollection.FirstOrDefault().DisplayName;
+                SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP = AirAirDeviceListViewCellModelCollection.FirstOrDefault().ArticleModelPHP;
+                SessionModel.Instance.DeviceModel.Article = SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP;
             }
             catch (Exception exp)
             {
@@ -151,6 +153,8 @@ namespace AlvaLor
                 AirAirDeviceListViewCellModelCollection.Sort(i => i.ArticleModelPHP.getPower());
 
                 _dropdownAADevice.LblText.Text = AirAirDeviceListViewCellModelCollection.FirstOrDefault().DisplayName;
+                SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP = AirAirDeviceListViewCellModelCollection.FirstOrDefault().ArticleModelPHP;
+                SessionModel.Instance.DeviceModel.Article = SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP;
             }
             catch (Exception exp)
             {

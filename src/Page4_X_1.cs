@@ -95,7 +95,7 @@ namespace AlvaLor
 
                 _dropdownDevice.ListView.ItemsSource = CoolingDeviceListViewCellModelCollcetion;
 
-                (BindingContext as Page4_X_1ViewModel).Sort = Page4_X_1ViewModel.EnmSortCondition.Wall;
+                (BindingContext as Page4_X_1ViewModel).Sort = SessionModel.Instance.DeviceModel.L_ArtModelWall.Count == 0 ? Page4_X_1ViewModel.EnmSortCondition.Roof : Page4_X_1ViewModel.EnmSortCondition.Wall;
 
                 foreach (var item in (BindingContext as Page4_X_1ViewModel).l_Article) {
 
@@ -188,6 +188,8 @@ namespace AlvaLor
                 CoolingDeviceListViewCellModelCollcetion.Sort(i => i.ArticleModelPHP.getPower());
 
                 _dropdownDevice.LblText.Text = CoolingDeviceListViewCellModelCollcetion.FirstOrDefault().DisplayName;
+                SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP = CoolingDeviceListViewCellModelCollcetion.FirstOrDefault().ArticleModelPHP;
+                SessionModel.Instance.DeviceModel.Article = CoolingDeviceListViewCellModelCollcetion.FirstOrDefault().ArticleModelPHP;
 
             } catch (Exception) {
             }
@@ -219,6 +221,8 @@ namespace AlvaLor
                 CoolingDeviceListViewCellModelCollcetion.Sort(i => i.ArticleModelPHP.getPower());
 
                 _dropdownDevice.LblText.Text = CoolingDeviceListViewCellModelCollcetion.FirstOrDefault().DisplayName;
+                SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP = CoolingDeviceListViewCellModelCollcetion.FirstOrDefault().ArticleModelPHP;
+                SessionModel.Instance.DeviceModel.Article = CoolingDeviceListViewCellModelCollcetion.FirstOrDefault().ArticleModelPHP;
 
             } catch (Exception) {
             }

@@ -20,17 +20,18 @@ namespace AlvaLor.Tests
 
         /// <summary>
         /// Starts the app and walks title, parameters (outside/inside °C, 230 V, 50 Hz), casing SR,
-        /// first case SR 3060.2000, placement 0 and heat load until page T is shown.
+        /// first case SR 3060.2000 (or the group and row given), placement 0 and heat load until
+        /// page T is shown.
         /// </summary>
-        private static Phone Open<T>(int outside = 40, int inside = 35, string power = "500", string title = "Demo") where T : Page
+        private static Phone Open<T>(int outside = 40, int inside = 35, string power = "500", string title = "Demo", int group = 2, int enclosure = 0) where T : Page
         {
             var phone = new Phone();
             var steps = new[]
             {
                 new[] { "type _BracketEntry " + title, "tap _buttonNext" },
                 new[] { "pick _outerTemperature " + outside, "pick _innerTemperature " + inside, "pick _voltage 3", "pick _frequency 1", "tap _buttonNext" },
-                new[] { "pick _dropdownSystem 2", "tap _buttonNext" },
-                new[] { "tap _dropdownSortableArticle", "select 0", "tap _buttonNext" },
+                new[] { "pick _dropdownSystem " + group, "tap _buttonNext" },
+                new[] { "tap _dropdownSortableArticle", "select " + enclosure, "tap _buttonNext" },
                 new[] { "tap _dropdownPositionWithImage", "select 0", "tap _buttonNext" },
                 new[] { "type _inputPowerDissipation " + power, "tap _buttonNext" },
             };
@@ -79,6 +80,10 @@ namespace AlvaLor.Tests
             screen = phone.Do();
             Assert.Contains("picker: 30 °C", screen);
             Assert.Contains("picker: 20 °C", screen);
+            screen = phone.Do("pick _outerTemperature 0", "pick _voltage 0", "tap Header", "tap _buttonNext"); // first entries too
+            Assert.Contains("picker: 0 °C", screen);
+            Assert.Contains("picker: 24 V", screen);
+            Assert.Equal((0, 0, 0), (Session.ParameterModel.MaxTempOut, Session.ParameterModel.Voltage, Session.ParameterModel.Frequence));
             phone.Do("tap _buttonNext");
             Assert.IsType<Page3Casing>(phone.Activity.CurrentPage);
         }
@@ -98,6 +103,10 @@ namespace AlvaLor.Tests
             screen = phone.Do("tap _dropdownSortableArticle");
             Assert.Equal(4, Rows(screen).Length);
             Assert.All(Rows(screen), r => Assert.StartsWith("KG ", r));
+            screen = phone.Do("tap _buttonCancel", "tap Header", "tap Header", "tap _buttonNext"); // a new casing page keeps KG
+            Assert.Contains("picker: KG Compact enclosure", screen);
+            ((Page3Casing)phone.Activity.CurrentPage).FindByName<Dropdown>("_dropdownSystem").PickerControl.SelectedIndex = -1;
+            Assert.Contains("button: Select enclosure (disabled)", phone.Do());
         }
 
         [Fact]
@@ -117,6 +126,7 @@ namespace AlvaLor.Tests
             var c = Session.ChooseArticleModel.Case;
             Assert.Equal((600d, 800d, 300d, 3.5), (c.Breite, c.Hoehe, c.Tiefe, c.KFaktor));
             Assert.Contains("Custom-sized enclosure", phone.Do());
+            Assert.Contains("picker: 3,5", phone.Do("tap Header", "tap Header", "tap _buttonManualInput")); // a new custom page keeps it
         }
 
         [Fact]
@@ -197,10 +207,16 @@ namespace AlvaLor.Tests
             Assert.IsType<Page4_1_CoolingDevice>(phone.Activity.CurrentPage);
             Assert.Equal(new[] { "CU-W1000 - 870 W", "CU-W2000 - 1750 W" }, Rows(phone.Do("tap _dropdownCoolingDevice")));
             Assert.Equal(new[] { "CU-R1000 - 870 W" }, Rows(phone.Do("tap _buttonRoof")));
+            Assert.Equal("CU-R1000", Session.DeviceModel.Article.getArtNr()); // the device shown is the one chosen
+            phone.Do("select 0", "tap _dropdownCoolingDevice", "tap _buttonWall");
+            Assert.Equal("CU-W1000", Session.DeviceModel.Article.getArtNr());
             var screen = phone.Do("tap _buttonCancel", "tap Header", "tap Header", "type _inputPowerDissipation 2000", "tap _buttonNext", "tap _buttonCooling");
             Assert.IsType<Page4Selection>(phone.Activity.CurrentPage);
             Assert.Equal("PopupTextOnly", TopPopup);
             Assert.Contains("No cooling unit matches your data.", screen);
+            // KG 2060.0380 is too low for every wall unit: the page starts on the roof list.
+            Assert.Contains("[_lbl_Text] CU-R0500 - 435 W", Open<Page4Selection>(40, 35, "300", group: 0, enclosure: 2).Do("tap _buttonCooling"));
+            Assert.Equal("CU-R0500", Session.DeviceModel.Article.getArtNr());
         }
 
         [Fact]
@@ -211,6 +227,7 @@ namespace AlvaLor.Tests
             Assert.IsType<Page4_X_1>(phone.Activity.CurrentPage);
             Assert.Equal(new[] { "AW-W1600 - 1600 W" }, Rows(phone.Do("tap _dropdownDevice")));
             Assert.Equal(new[] { "AW-R1300 - 1300 W" }, Rows(phone.Do("tap _buttonRoof")));
+            Assert.Equal("AW-R1300", Session.DeviceModel.Article.getArtNr());
             var screen = phone.Do("tap _buttonCancel", "tap Header", "pick _dropdownFlowTemperature 20", "tap _buttonNext");
             Assert.IsType<Page4_2_AirWaterRecuperator>(phone.Activity.CurrentPage);
             Assert.Contains("No air/water heat exchanger matches your data.", screen);
@@ -255,8 +272,11 @@ namespace AlvaLor.Tests
             // 500 W / (35 - 25) K = 50 W/K
             Assert.Equal(new[] { "AA-W050 - 50 W/K" }, Rows(phone.Do("tap _dropdownAADevice")));
             Assert.Equal(new[] { "AA-R050 - 50 W/K" }, Rows(phone.Do("tap _buttonRoof")));
+            Assert.Equal("AA-R050", Session.DeviceModel.Article.getArtNr());
             Assert.Contains("[_labelDeviceName] AA-R050 - 50 W/K", phone.Do("select 0", "tap _buttonNext"));
-            var screen = phone.Do("tap Header", "tap Header", "tap Header", "type _inputPowerDissipation 600", "tap _buttonNext", "tap _buttonAirHeat");
+            phone.Do("tap Header", "tap Header", "tap Header", "type _inputPowerDissipation 450", "tap _buttonNext", "tap _buttonAirHeat");
+            Assert.Equal(new[] { "AA-W050 - 50 W/K" }, Rows(phone.Do("tap _dropdownAADevice"))); // 45 W/K: the stronger one
+            var screen = phone.Do("tap _buttonCancel", "tap Header", "tap Header", "type _inputPowerDissipation 600", "tap _buttonNext", "tap _buttonAirHeat");
             Assert.IsType<Page4Selection>(phone.Activity.CurrentPage);
             Assert.Contains("No air/air heat exchanger matches your data.", screen);
         }
@@ -308,6 +328,7 @@ namespace AlvaLor.Tests
         {
             var phone = Open<Page4Selection>(40, 35, "500");
             phone.Do("tap _buttonCooling", "tap _infoButton");
+            Assert.Equal("Helvetica", ((Page)phone.Activity.CurrentPage).FindByName<Label>("_lbl_TopSubheader").FontFamily);
             Assert.Equal("PopupOpenURL", TopPopup);
             Assert.Contains("open http://www.thermvendor.example/", phone.Do("tap _buttonOpenURL"));
             Assert.Null(TopPopup);

@@ -253,6 +253,25 @@ namespace AlvaLor.Tests
             Assert.Equal(shown, string.Join("|", buttons.Where(b => b.IsVisible).Select(b => b.Text)));
         }
 
+        // Like the cooling unit page (Job09): without a wall device the page starts on the roof
+        // list, and its first device replaces the one left from an earlier page.
+        [Theory]
+        [InlineData(TYPE.TYPE_HEATING)]
+        [InlineData(TYPE.TYPE_AACHANGER)]
+        public void DevicePageWithoutWallDeviceStartsOnRoof(TYPE type)
+        {
+            new Phone();
+            SetSession(35, 40);
+            var s = SessionModel.Instance;
+            var roof = Device(type, 500, 300, 350, 2, 400);
+            s.DeviceModel.L_ArtModelWall = new System.Collections.Generic.List<ArticleModelPHP>();
+            s.DeviceModel.L_ArtModelRoof = new System.Collections.Generic.List<ArticleModelPHP> { roof };
+            s.DeviceModel.Article = Device(TYPE.TYPE_COOLER, 280, 450, 160, 1, 500);
+            var nav = ((App)Application.Current).NavPage;
+            var page = type == TYPE.TYPE_HEATING ? (Page)new Page4_X_1(nav, type) : new Page4_5_AirAirRecuperator(nav);
+            Assert.Same(roof, s.DeviceModel.Article);
+        }
+
         [Theory]
         [InlineData("DEVICES_BUTTON_3", "{0}. Heater")]
         [InlineData("NO_SUCH_KEY", "NO_SUCH_KEY")] // absent key: the key itself

@@ -212,14 +212,14 @@ namespace AlvaLor.PrilatixLogic
 					{
 						if (jjsel == 4)
 						{
-							if ((jjBreiteM <= gmTiefe && jjHoehe <= gmSeitHoehe) || (jjBreiteM <= gmSeitHoehe && jjHoehe <= gmTiefe))
+							if ((jjBreite <= gmTiefe && jjHoeheM <= gmSeitHoehe) || (jjBreite <= gmSeitHoehe && jjHoeheM <= gmTiefe))
 							{
 								count++;
 							}
 						}
 						else
 						{
-							if ((jjBreiteM <= gmTiefe && jjHoehe <= gmSeitHoehe) || (jjBreiteM <= gmSeitHoehe && jjHoehe <= gmTiefe))
+							if ((jjBreite <= gmTiefe && jjHoeheM <= gmSeitHoehe) || (jjBreite <= gmSeitHoehe && jjHoeheM <= gmTiefe))
 							{
 								count = count + 2;
 							}
@@ -364,14 +364,14 @@ namespace AlvaLor.PrilatixLogic
 
 						if (jjsel == 4)
 						{
-							if ((jjBreite <= gmSeitHoehe && jjHoehe <= gmTiefe) || (jjBreite <= gmSeitHoehe && jjHoehe <= gmTiefe))
+							if ((jjBreite <= gmTiefe && jjHoehe <= gmSeitHoehe) || (jjBreite <= gmSeitHoehe && jjHoehe <= gmTiefe))
 							{
 								count++;
 							}
 						}
 						else
 						{
-							if ((jjBreite <= gmSeitHoehe && jjHoehe <= gmTiefe) || (jjBreite <= gmSeitHoehe && jjHoehe <= gmTiefe))
+							if ((jjBreite <= gmTiefe && jjHoehe <= gmSeitHoehe) || (jjBreite <= gmSeitHoehe && jjHoehe <= gmTiefe))
 							{
 								count = count + 2;
 							}
@@ -421,7 +421,7 @@ namespace AlvaLor.PrilatixLogic
 
 			if (jjQty > 2)
 			{
-				jjQty = (int)Math.Round((double)(jjQty / 2), MidpointRounding.AwayFromZero);
+				jjQty = (int)Math.Round(jjQty / 2.0, MidpointRounding.AwayFromZero);
 				jjBreiteM = jjBreite * jjQty;
 				jjTiefeM = jjTiefe * jjQty;
 				if (jjWandDach == 2 && jjBreiteM <= gmDach && jjTiefeM <= gmDachTiefe)

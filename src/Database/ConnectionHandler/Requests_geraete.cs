@@ -200,13 +200,13 @@ namespace AlvaLor.Database.ConnectionHandler
             {
                 ParameterViewModel model = new ParameterViewModel();
 
-                // Only rows whose F1 equals the computed power exactly are returned; a power of
-                // 35.5 finds no row with F1 35 or 36.
+                // Only rows whose F1 reaches the computed power are returned; a power of 36 finds
+                // rows with F1 36 or more, not 35.
                 return database.Table<geraete>().ToList()
                         .Where(w => w.Geraeteart == (double)AlvaLor.PrilatixLogic.TYPE.TYPE_AACHANGER
                         && w.Frequenz == model.l_Frequence[paraModel.Frequence]
                         && w.Spannung == model.l_Voltage[paraModel.Voltage]
-                        && w.F1 == power).ToList();
+                        && w.F1 >= power).ToList();
             }
         }
 

@@ -1,14 +1,14 @@
 /*
- * Holds the site parameters as integers, 0 until set.
+ * Holds the site parameters as integers, -1 until set.
  */
 namespace AlvaLor.Logic.Page2ParameterModel
 {
     public class ParameterModel
     {
-        private int maxTempOut;
-        private int minTempOut;
-        private int voltage;
-        private int frequence;
+        private int maxTempOut = -1;
+        private int minTempOut = -1;
+        private int voltage = -1;
+        private int frequence = -1;
 
 
         public int MaxTempOut

@@ -1,5 +1,5 @@
 /*
- * Holds one integer index for the casing step, 0 until set.
+ * Holds one integer index for the casing step, -1 until set.
  */
 using System;
 
@@ -8,7 +8,7 @@ namespace AlvaLor.Logic.Page3CasingModel
     public class CasingModel
     {
 
-        private int index;
+        private int index = -1;
 
         public int Index
         {

@@ -1,6 +1,7 @@
 /*
- * Holds user-entered enclosure dimensions (Height, Width, Deep) plus an index, as plain integers
- * that start at 0; the setters accept any value, including zero or negative ones.
+ * Holds user-entered enclosure dimensions (Height, Width, Deep), as plain integers that start at 0,
+ * plus the k-factor picker's index, -1 until set; the setters accept any value, including zero or
+ * negative ones.
  */
 using System;
 
@@ -30,7 +31,7 @@ namespace AlvaLor.Logic.Page3_1_SpecialModel
             set{ deep = value; }
         }
 
-        private int index;
+        private int index = -1;
 
         public int Index
         {

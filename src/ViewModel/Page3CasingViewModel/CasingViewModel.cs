@@ -2,7 +2,7 @@
  * Lists all enclosure groups from the database, records the chosen position in the shared session
  * and, if a button was given, enables or disables it. When Index changes and handlers are
  * attached, the index goes to SessionModel.Instance.CasingModel. A given button is then disabled
- * for the group "SO" and enabled for any other group.
+ * for the group "SO" or no selection and enabled for any other group.
  */
 using System;
 using System.Collections.Generic;
@@ -37,8 +37,7 @@ namespace AlvaLor.ViewModel.Page3CasingViewModel
                 {
                     l_gehaeuse = new List<AlvaLor.Database.Models.gehaeuse_gr>();
                 }
-                // Every read re-queries the database and replaces the stored list, and
-                // OnPropertyChanged indexes into the result of the last read.
+                // Every read re-queries the database and replaces the stored list.
                 l_gehaeuse = Requests_gehaeuse_gr.Instance.GetAllItems();
                 return l_gehaeuse;
             }
@@ -73,10 +72,8 @@ namespace AlvaLor.ViewModel.Page3CasingViewModel
                     // Without a button, only the session index is updated.
                     if (!object.Equals(_buttonNext, null))
                     {
-                        // Uses the list from the last l_Gehaeuse read, so that list must have been
-                        // read (for example by the binding) before Index changes, and Index must
-                        // be within its count.
-                        if (l_gehaeuse[index].Gruppe.Equals("SO"))
+                        // Reads l_Gehaeuse afresh; no selection (-1) disables the button too.
+                        if (index < 0 || l_Gehaeuse[index].Gruppe.Equals("SO"))
                         {
                             _buttonNext.Style = (Style)Xamarin.Forms.Application.Current.Resources["buttonDeactivatedStyle"];
                             _buttonNext.IsEnabled = false;

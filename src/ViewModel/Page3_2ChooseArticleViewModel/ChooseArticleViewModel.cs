@@ -27,7 +27,7 @@ namespace AlvaLor.ViewModel.Page3_2ChooseArticleViewModel
         private gehaeuse_gr _CaseGroup;
         #region Binding variables
         private Requests_gehaeuse.EnmSort sort;
-        private int index;
+        private int index = -1;
 
         /// <summary>
         /// Changing Sort raises no notification and does not update the stored Case; the next Index

@@ -58,7 +58,7 @@ namespace AlvaLor.ViewModel.Page3_3PositionViewModel
             }
         }
         #region Binded Variables
-        private int index;
+        private int index = -1;
         /// <summary>
         /// Index of position.
         /// </summary>
