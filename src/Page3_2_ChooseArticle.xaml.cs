@@ -106,6 +106,7 @@ namespace AlvaLor
 
                 CaseListViewCellModelCollection.Sort<double>(i => i.Case.Breite);
                 _dropdownSortableArticle.LblText.Text = CaseListViewCellModelCollection.FirstOrDefault().DisplayName;
+                Logic.SessionModel.SessionModel.Instance.ChooseArticleModel.Case = CaseListViewCellModelCollection.FirstOrDefault().Case;
             }
             catch (Exception)
             {
@@ -124,6 +125,7 @@ namespace AlvaLor
 
                 CaseListViewCellModelCollection.Sort<double>(i => i.Case.Hoehe);
                 _dropdownSortableArticle.LblText.Text = CaseListViewCellModelCollection.FirstOrDefault().DisplayName;
+                Logic.SessionModel.SessionModel.Instance.ChooseArticleModel.Case = CaseListViewCellModelCollection.FirstOrDefault().Case;
             }
             catch (Exception)
             {
@@ -142,6 +144,7 @@ namespace AlvaLor
 
                 CaseListViewCellModelCollection.Sort<double>(i => i.Case.Tiefe);
                 _dropdownSortableArticle.LblText.Text = CaseListViewCellModelCollection.FirstOrDefault().DisplayName;
+                Logic.SessionModel.SessionModel.Instance.ChooseArticleModel.Case = CaseListViewCellModelCollection.FirstOrDefault().Case;
             }
             catch (Exception)
             {

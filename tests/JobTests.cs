@@ -136,6 +136,7 @@ namespace AlvaLor.Tests
             phone.Do("tap _dropdownSortableArticle");
             Assert.Equal(new[] { "SR 3120.2200 1200 x 2200 x 400mm", "SR 3060.2000 600 x 2000 x 500mm", "SR 3080.1800 800 x 1800 x 600mm" },
                 Rows(phone.Do("tap _buttonSortByDepth")));
+            Assert.Equal("31202200", Session.ChooseArticleModel.Case._id); // the case shown is the one chosen
             Assert.Equal(new[] { "SR 3080.1800 800 x 1800 x 600mm", "SR 3060.2000 600 x 2000 x 500mm", "SR 3120.2200 1200 x 2200 x 400mm" },
                 Rows(phone.Do("tap _buttonSortByHeight")));
             phone.Do("select 2");
