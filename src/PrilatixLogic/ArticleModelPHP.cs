@@ -35,7 +35,7 @@ namespace AlvaLor.PrilatixLogic
         private string klimaTuer600mm;
         private string basisController;
         private string comfortController;
-        private string ausfuehrGedelstahl;
+        private string ausfuehrgEdelstahl;
         private double ktsSchrankTuer;
         private double frequenz;
         private double spannung;
@@ -43,16 +43,16 @@ namespace AlvaLor.PrilatixLogic
         private double schrankBreite;
         private double schrankHoehe;
         private double schrankTiefe;
-        private string csoutDoor;
+        private string csOutdoor;
         private string variant;
         private double power;
 
-		public ArticleModelPHP(int index, TYPE gerateArt, string artNr, double breite, double hoehe, double tiefe, double wandDach, double f1, double f2, double f3, string klimaTuer1200mmLinks, string klimaTuer1200mmRechts, string klimaTuer800mm, string klimaTuer600mm,
-                               string asisController, string comfortController, string ausfuehrGedelstahl, double ktsSchrankTuer, double frequenz, double spannung, string bildname, double schrankBreite, double schrankhoehe, double schrankTiefe, string csOutdoor, string variant)
+		public ArticleModelPHP(int index, TYPE geraeteArt, string artNr, double breite, double hoehe, double tiefe, double wandDach, double f1, double f2, double f3, string klimaTuer1200mmLinks, string klimaTuer1200mmRechts, string klimaTuer800mm, string klimaTuer600mm,
+                               string basisController, string comfortController, string ausfuehrgEdelstahl, double ktsSchrankTuer, double frequenz, double spannung, string bildname, double schrankBreite, double schrankHoehe, double schrankTiefe, string csOutdoor, string variant)
         {
 			
             this.index = index;
-            this.geraeteArt = gerateArt;
+            this.geraeteArt = geraeteArt;
             this.artNr = artNr;
             this.breite = breite;
             this.hoehe = hoehe;
@@ -65,34 +65,34 @@ namespace AlvaLor.PrilatixLogic
             this.klimaTuer1200mmRechts = klimaTuer1200mmRechts;
             this.klimaTuer800mm = klimaTuer800mm;
             this.klimaTuer600mm = klimaTuer600mm;
-            this.basisController = asisController;
+            this.basisController = basisController;
             this.comfortController = comfortController;
-            this.ausfuehrGedelstahl = ausfuehrGedelstahl;
+            this.ausfuehrgEdelstahl = ausfuehrgEdelstahl;
             this.ktsSchrankTuer = ktsSchrankTuer;
             this.frequenz = frequenz;
             this.spannung = spannung;
             this.bildname = bildname;
             this.schrankBreite = schrankBreite;
-            this.schrankHoehe = schrankhoehe;
+            this.schrankHoehe = schrankHoehe;
             this.schrankTiefe = schrankTiefe;
-            this.csoutDoor = csOutdoor;
+            this.csOutdoor = csOutdoor;
             this.variant = variant;
 
-			switch (gerateArt)
+			switch (geraeteArt)
 			{
-				case PrilatixLogic.TYPE.TYPE_COOLER:
+				case TYPE.TYPE_COOLER:
 					power = Calculator.calculatePowerForCoolingDevice(f1, f2, f3, SessionModel.Instance.ParameterModel.MinTempOut, SessionModel.Instance.ParameterModel.MaxTempOut);
 					break;
-				case PrilatixLogic.TYPE.TYPE_AWCHANGER:
+				case TYPE.TYPE_AWCHANGER:
 					power = Calculator.calculatePowerForHeatExchanger(SessionModel.Instance.AirWaterRecuperatorModel.FlowTemp, getFxForVolumeFlow(this, SessionModel.Instance.AirWaterRecuperatorModel.Volume), SessionModel.Instance.ParameterModel.MinTempOut);
 					break;
-				case PrilatixLogic.TYPE.TYPE_AACHANGER:
+				case TYPE.TYPE_AACHANGER:
 					power = f1;
 					break;
-				case PrilatixLogic.TYPE.TYPE_FAN:
+				case TYPE.TYPE_FAN:
 					power = f1;
 					break;
-				case PrilatixLogic.TYPE.TYPE_HEATING:
+				case TYPE.TYPE_HEATING:
 					power = f1;
 					break;
 				default:
@@ -127,15 +127,15 @@ namespace AlvaLor.PrilatixLogic
 
 			double count = 0;
 
-			double jjBreite = breite;
+			double deviceBreite = breite;
 
-			double jjHoehe = hoehe;
+			double deviceHoehe = hoehe;
 
-			double jjTiefe = tiefe;
-			int jjQty = 1;
-			if (this.geraeteArt == PrilatixLogic.TYPE.TYPE_FAN)
+			double deviceTiefe = tiefe;
+			int deviceQty = 1;
+			if (this.geraeteArt == TYPE.TYPE_FAN)
 			{
-				jjQty = (int)this.f2;
+				deviceQty = (int)this.f2;
 			}
 
 
@@ -153,41 +153,41 @@ namespace AlvaLor.PrilatixLogic
 				gmQty = 1;
 			}
 
-			int jjWandDach = (int)wandDach;
-			int jjsel = position + 1;
-			double jjBreiteM = 0.0;
-			double jjHoeheM = 0.0;
-			double jjTiefeM = 0.0;
+			int deviceWandDach = (int)wandDach;
+			int selectedPosition = position + 1;
+			double deviceBreiteM = 0.0;
+			double deviceHoeheM = 0.0;
+			double deviceTiefeM = 0.0;
 			double gmDachTiefe = gm.Dachtiefe;
 			double gmDach = gm.Dachbreite;
 
-			if (jjQty > 1)
+			if (deviceQty > 1)
 			{
-				jjBreiteM = jjBreite * jjQty;
-				if (jjWandDach == 1)
+				deviceBreiteM = deviceBreite * deviceQty;
+				if (deviceWandDach == (int)MOUNT.MOUNT_WALL)
 				{
-					if ((jjBreiteM <= gmBreite && jjHoehe <= gmHoehe) || (jjBreiteM <= gmHoehe && jjHoehe <= gmBreite))
+					if ((deviceBreiteM <= gmBreite && deviceHoehe <= gmHoehe) || (deviceBreiteM <= gmHoehe && deviceHoehe <= gmBreite))
 					{
 						count++;
 					}
 
-					if ((jjsel == 1 || jjsel == 3 || jjsel == 5) && ((jjBreiteM <= gmOppBreite && jjHoehe <= gmOppHoehe) || (jjBreiteM <= gmOppHoehe && jjHoehe <= gmOppBreite)))
+					if ((selectedPosition == 1 || selectedPosition == 3 || selectedPosition == 5) && ((deviceBreiteM <= gmOppBreite && deviceHoehe <= gmOppHoehe) || (deviceBreiteM <= gmOppHoehe && deviceHoehe <= gmOppBreite)))
 					{
 						count++;
 					}
 
-					if (jjsel != 5 && jjsel != 6 && jjsel != 7)
+					if (selectedPosition != 5 && selectedPosition != 6 && selectedPosition != 7)
 					{
-						if (jjsel == 4)
+						if (selectedPosition == 4)
 						{
-							if ((jjBreiteM <= gmTiefe && jjHoehe <= gmSeitHoehe) || (jjBreiteM <= gmSeitHoehe && jjHoehe <= gmTiefe))
+							if ((deviceBreiteM <= gmTiefe && deviceHoehe <= gmSeitHoehe) || (deviceBreiteM <= gmSeitHoehe && deviceHoehe <= gmTiefe))
 							{
 								count++;
 							}
 						}
 						else
 						{
-							if ((jjBreiteM <= gmTiefe && jjHoehe <= gmSeitHoehe) || (jjBreiteM <= gmSeitHoehe && jjHoehe <= gmTiefe))
+							if ((deviceBreiteM <= gmTiefe && deviceHoehe <= gmSeitHoehe) || (deviceBreiteM <= gmSeitHoehe && deviceHoehe <= gmTiefe))
 							{
 								count = count + 2;
 							}
@@ -195,31 +195,31 @@ namespace AlvaLor.PrilatixLogic
 					}
 				}
 
-				jjHoeheM = jjHoehe * jjQty;
-				if (jjWandDach == 1)
+				deviceHoeheM = deviceHoehe * deviceQty;
+				if (deviceWandDach == (int)MOUNT.MOUNT_WALL)
 				{
-					if ((jjBreite <= gmBreite && jjHoeheM <= gmHoehe) || (jjBreite <= gmHoehe && jjHoeheM <= gmBreite))
+					if ((deviceBreite <= gmBreite && deviceHoeheM <= gmHoehe) || (deviceBreite <= gmHoehe && deviceHoeheM <= gmBreite))
 					{
 						count++;
 					}
 
-					if ((jjsel == 1 || jjsel == 3 || jjsel == 5) && ((jjBreite <= gmOppBreite && jjHoeheM <= gmOppHoehe) || (jjBreite <= gmOppHoehe && jjHoeheM <= gmOppBreite)))
+					if ((selectedPosition == 1 || selectedPosition == 3 || selectedPosition == 5) && ((deviceBreite <= gmOppBreite && deviceHoeheM <= gmOppHoehe) || (deviceBreite <= gmOppHoehe && deviceHoeheM <= gmOppBreite)))
 					{
 						count++;
 					}
 
-					if (jjsel != 5 && jjsel != 6 && jjsel != 7)
+					if (selectedPosition != 5 && selectedPosition != 6 && selectedPosition != 7)
 					{
-						if (jjsel == 4)
+						if (selectedPosition == 4)
 						{
-							if ((jjBreite <= gmTiefe && jjHoeheM <= gmSeitHoehe) || (jjBreite <= gmSeitHoehe && jjHoeheM <= gmTiefe))
+							if ((deviceBreite <= gmTiefe && deviceHoeheM <= gmSeitHoehe) || (deviceBreite <= gmSeitHoehe && deviceHoeheM <= gmTiefe))
 							{
 								count++;
 							}
 						}
 						else
 						{
-							if ((jjBreite <= gmTiefe && jjHoeheM <= gmSeitHoehe) || (jjBreite <= gmSeitHoehe && jjHoeheM <= gmTiefe))
+							if ((deviceBreite <= gmTiefe && deviceHoeheM <= gmSeitHoehe) || (deviceBreite <= gmSeitHoehe && deviceHoeheM <= gmTiefe))
 							{
 								count = count + 2;
 							}
@@ -228,38 +228,38 @@ namespace AlvaLor.PrilatixLogic
 				}
 			}
 
-			if (jjQty == 1)
+			if (deviceQty == 1)
 			{
-				if (jjWandDach == 1)
+				if (deviceWandDach == (int)MOUNT.MOUNT_WALL)
 				{
-					if (jjBreite <= gmBreite / 2 && jjHoehe <= gmHoehe)
+					if (deviceBreite <= gmBreite / 2 && deviceHoehe <= gmHoehe)
 					{
 						count++;
 					}
 
-					if (jjBreite <= gmBreite && jjHoehe <= gmHoehe)
+					if (deviceBreite <= gmBreite && deviceHoehe <= gmHoehe)
 					{
 						count++;
 						count = count * gmQty;
 					}
 
-					if ((jjsel == 1 || jjsel == 3 || jjsel == 5) && (jjBreite <= gmOppBreite && jjHoehe <= gmOppHoehe))
+					if ((selectedPosition == 1 || selectedPosition == 3 || selectedPosition == 5) && (deviceBreite <= gmOppBreite && deviceHoehe <= gmOppHoehe))
 					{
 						count++;
 					}
 
-					if (jjsel != 5 && jjsel != 6 && jjsel != 7)
+					if (selectedPosition != 5 && selectedPosition != 6 && selectedPosition != 7)
 					{
-						if (jjsel == 4)
+						if (selectedPosition == 4)
 						{
-							if (jjBreite <= gmTiefe && jjHoehe <= gmSeitHoehe)
+							if (deviceBreite <= gmTiefe && deviceHoehe <= gmSeitHoehe)
 							{
 								count++;
 							}
 						}
 						else
 						{
-							if (jjBreite <= gmTiefe && jjHoehe <= gmSeitHoehe)
+							if (deviceBreite <= gmTiefe && deviceHoehe <= gmSeitHoehe)
 							{
 								count = count + 2;
 							}
@@ -267,30 +267,30 @@ namespace AlvaLor.PrilatixLogic
 					}
 				}
 
-				if (jjWandDach == 1)
+				if (deviceWandDach == (int)MOUNT.MOUNT_WALL)
 				{
-					if (jjBreite <= gmBreite && jjHoehe <= gmHoehe)
+					if (deviceBreite <= gmBreite && deviceHoehe <= gmHoehe)
 					{
 						count++;
 					}
 
-					if ((jjsel == 1 || jjsel == 3 || jjsel == 5) && (jjBreite <= gmOppBreite && jjHoehe <= gmOppHoehe))
+					if ((selectedPosition == 1 || selectedPosition == 3 || selectedPosition == 5) && (deviceBreite <= gmOppBreite && deviceHoehe <= gmOppHoehe))
 					{
 						count++;
 					}
 
-					if (jjsel != 5 && jjsel != 6 && jjsel != 7)
+					if (selectedPosition != 5 && selectedPosition != 6 && selectedPosition != 7)
 					{
-						if (jjsel == 4)
+						if (selectedPosition == 4)
 						{
-							if (jjBreite <= gmTiefe && jjHoehe <= gmSeitHoehe)
+							if (deviceBreite <= gmTiefe && deviceHoehe <= gmSeitHoehe)
 							{
 								count++;
 							}
 						}
 						else
 						{
-							if (jjBreite <= gmTiefe && jjHoehe <= gmSeitHoehe)
+							if (deviceBreite <= gmTiefe && deviceHoehe <= gmSeitHoehe)
 							{
 								count = count + 2;
 							}
@@ -301,77 +301,77 @@ namespace AlvaLor.PrilatixLogic
 
 			count /= 2;
 
-			if (jjQty > 2)
+			if (deviceQty > 2)
 			{
-				jjQty = (int)Math.Round(jjQty / 2.0, MidpointRounding.AwayFromZero);
-				jjBreiteM = jjBreite * jjQty;
-				jjHoeheM = jjHoehe * jjQty;
+				deviceQty = (int)Math.Round(deviceQty / 2.0, MidpointRounding.AwayFromZero);
+				deviceBreiteM = deviceBreite * deviceQty;
+				deviceHoeheM = deviceHoehe * deviceQty;
 
-				if (jjWandDach == 1)
+				if (deviceWandDach == (int)MOUNT.MOUNT_WALL)
 				{
-					if ((jjBreiteM <= gmBreite && jjHoeheM <= gmHoehe) || (jjBreiteM <= gmHoehe && jjHoeheM <= gmBreite))
+					if ((deviceBreiteM <= gmBreite && deviceHoeheM <= gmHoehe) || (deviceBreiteM <= gmHoehe && deviceHoeheM <= gmBreite))
 					{
 						count++;
 					}
 
 
-					if ((jjsel == 1 || jjsel == 3 || jjsel == 5) && ((jjBreiteM <= gmBreite && jjHoehe <= gmHoehe && jjBreiteM <= gmOppBreite && jjHoehe <= gmOppHoehe) || (jjBreiteM <= gmHoehe && jjHoehe <= gmBreite && jjBreiteM <= gmOppHoehe && jjHoehe <= gmOppBreite)))
+					if ((selectedPosition == 1 || selectedPosition == 3 || selectedPosition == 5) && ((deviceBreiteM <= gmBreite && deviceHoehe <= gmHoehe && deviceBreiteM <= gmOppBreite && deviceHoehe <= gmOppHoehe) || (deviceBreiteM <= gmHoehe && deviceHoehe <= gmBreite && deviceBreiteM <= gmOppHoehe && deviceHoehe <= gmOppBreite)))
 					{
 						count++;
 					}
 
 
-					if ((jjsel == 1 || jjsel == 3 || jjsel == 5) && ((jjBreite <= gmBreite && jjHoeheM <= gmHoehe && jjBreite <= gmOppBreite && jjHoeheM <= gmOppHoehe) || (jjBreite <= gmHoehe && jjHoeheM <= gmBreite && jjBreite <= gmOppHoehe && jjHoeheM <= gmOppBreite)))
+					if ((selectedPosition == 1 || selectedPosition == 3 || selectedPosition == 5) && ((deviceBreite <= gmBreite && deviceHoeheM <= gmHoehe && deviceBreite <= gmOppBreite && deviceHoeheM <= gmOppHoehe) || (deviceBreite <= gmHoehe && deviceHoeheM <= gmBreite && deviceBreite <= gmOppHoehe && deviceHoeheM <= gmOppBreite)))
 					{
 						count++;
 					}
 
 
-					if (jjsel != 5 && jjsel != 6 && jjsel != 7)
+					if (selectedPosition != 5 && selectedPosition != 6 && selectedPosition != 7)
 					{
-						if ((jjBreiteM <= gmBreite && jjHoehe <= gmHoehe && jjBreiteM <= gmTiefe && jjHoehe <= gmSeitHoehe) || (jjBreiteM <= gmHoehe && jjHoehe <= gmBreite && jjBreiteM <= gmSeitHoehe && jjHoehe <= gmTiefe))
+						if ((deviceBreiteM <= gmBreite && deviceHoehe <= gmHoehe && deviceBreiteM <= gmTiefe && deviceHoehe <= gmSeitHoehe) || (deviceBreiteM <= gmHoehe && deviceHoehe <= gmBreite && deviceBreiteM <= gmSeitHoehe && deviceHoehe <= gmTiefe))
 						{
 							count++;
 						}
 
 
-						if ((jjBreite <= gmBreite && jjHoeheM <= gmHoehe && jjBreite <= gmTiefe && jjHoeheM <= gmSeitHoehe) || (jjBreite <= gmHoehe && jjHoeheM <= gmBreite && jjBreite <= gmSeitHoehe && jjHoeheM <= gmTiefe))
+						if ((deviceBreite <= gmBreite && deviceHoeheM <= gmHoehe && deviceBreite <= gmTiefe && deviceHoeheM <= gmSeitHoehe) || (deviceBreite <= gmHoehe && deviceHoeheM <= gmBreite && deviceBreite <= gmSeitHoehe && deviceHoeheM <= gmTiefe))
 						{
 							count++;
 						}
 					}
 
 
-					if ((jjsel == 1 || jjsel == 3 || jjsel == 5) && ((jjBreiteM <= gmOppBreite && jjHoeheM <= gmOppHoehe) || (jjBreiteM <= gmOppHoehe && jjHoeheM <= gmOppBreite)))
+					if ((selectedPosition == 1 || selectedPosition == 3 || selectedPosition == 5) && ((deviceBreiteM <= gmOppBreite && deviceHoeheM <= gmOppHoehe) || (deviceBreiteM <= gmOppHoehe && deviceHoeheM <= gmOppBreite)))
 					{
 						count++;
 					}
 
 
-					if (jjsel != 5 && jjsel != 6 && jjsel != 7)
+					if (selectedPosition != 5 && selectedPosition != 6 && selectedPosition != 7)
 					{
-						if ((jjBreiteM <= gmOppBreite && jjHoehe <= gmOppHoehe && jjBreiteM <= gmTiefe && jjHoehe <= gmSeitHoehe) || (jjBreiteM <= gmOppHoehe && jjHoehe <= gmOppBreite && jjBreiteM <= gmSeitHoehe && jjHoehe <= gmTiefe))
+						if ((deviceBreiteM <= gmOppBreite && deviceHoehe <= gmOppHoehe && deviceBreiteM <= gmTiefe && deviceHoehe <= gmSeitHoehe) || (deviceBreiteM <= gmOppHoehe && deviceHoehe <= gmOppBreite && deviceBreiteM <= gmSeitHoehe && deviceHoehe <= gmTiefe))
 						{
 							count++;
 						}
 
 
-						if ((jjBreite <= gmOppBreite && jjHoeheM <= gmOppHoehe && jjBreite <= gmTiefe && jjHoeheM <= gmSeitHoehe) || (jjBreite <= gmOppHoehe && jjHoeheM <= gmOppBreite && jjBreite <= gmSeitHoehe && jjHoeheM <= gmTiefe))
+						if ((deviceBreite <= gmOppBreite && deviceHoeheM <= gmOppHoehe && deviceBreite <= gmTiefe && deviceHoeheM <= gmSeitHoehe) || (deviceBreite <= gmOppHoehe && deviceHoeheM <= gmOppBreite && deviceBreite <= gmSeitHoehe && deviceHoeheM <= gmTiefe))
 						{
 							count++;
 						}
 
 
-						if (jjsel == 4)
+						if (selectedPosition == 4)
 						{
-							if ((jjBreite <= gmTiefe && jjHoehe <= gmSeitHoehe) || (jjBreite <= gmSeitHoehe && jjHoehe <= gmTiefe))
+							if ((deviceBreite <= gmTiefe && deviceHoehe <= gmSeitHoehe) || (deviceBreite <= gmSeitHoehe && deviceHoehe <= gmTiefe))
 							{
 								count++;
 							}
 						}
 						else
 						{
-							if ((jjBreite <= gmTiefe && jjHoehe <= gmSeitHoehe) || (jjBreite <= gmSeitHoehe && jjHoehe <= gmTiefe))
+							if ((deviceBreite <= gmTiefe && deviceHoehe <= gmSeitHoehe) || (deviceBreite <= gmSeitHoehe && deviceHoehe <= gmTiefe))
 							{
 								count = count + 2;
 							}
@@ -380,51 +380,51 @@ namespace AlvaLor.PrilatixLogic
 					}
 				}
 			}
-			jjBreiteM = jjBreite * jjQty;
-			if (jjWandDach == 2)
+			deviceBreiteM = deviceBreite * deviceQty;
+			if (deviceWandDach == (int)MOUNT.MOUNT_ROOF)
 			{
-				if ((jjBreiteM <= gmDach && jjTiefe <= gmDachTiefe) || (jjBreiteM <= gmDachTiefe && jjTiefe <= gmDach))
+				if ((deviceBreiteM <= gmDach && deviceTiefe <= gmDachTiefe) || (deviceBreiteM <= gmDachTiefe && deviceTiefe <= gmDach))
 				{
 					count++;
 				}
 			}
-			jjTiefeM = jjTiefe * jjQty;
-			if (jjWandDach == 2)
+			deviceTiefeM = deviceTiefe * deviceQty;
+			if (deviceWandDach == (int)MOUNT.MOUNT_ROOF)
 			{
-				if ((jjBreite <= gmDach && jjTiefeM <= gmDachTiefe) || (jjBreite <= gmDachTiefe && jjTiefeM <= gmDach))
+				if ((deviceBreite <= gmDach && deviceTiefeM <= gmDachTiefe) || (deviceBreite <= gmDachTiefe && deviceTiefeM <= gmDach))
 				{
 					count++;
 				}
 			}
 
-			if (jjWandDach == 2)
+			if (deviceWandDach == (int)MOUNT.MOUNT_ROOF)
 			{
 				count /= 2;
 
 			}
-			if (jjQty == 1)
+			if (deviceQty == 1)
 			{
-				jjBreiteM = jjBreite * 2;
-				if (jjWandDach == 2 && jjBreiteM <= gmDach && jjTiefe <= gmDachTiefe)
+				deviceBreiteM = deviceBreite * 2;
+				if (deviceWandDach == (int)MOUNT.MOUNT_ROOF && deviceBreiteM <= gmDach && deviceTiefe <= gmDachTiefe)
 				{
 					count++;
 				}
 			}
-			if (jjQty == 1)
+			if (deviceQty == 1)
 			{
-				jjBreiteM = jjBreite * 3;
-				if (jjWandDach == 2 && jjBreiteM <= gmDach && jjTiefe <= gmDachTiefe)
+				deviceBreiteM = deviceBreite * 3;
+				if (deviceWandDach == (int)MOUNT.MOUNT_ROOF && deviceBreiteM <= gmDach && deviceTiefe <= gmDachTiefe)
 				{
 					count++;
 				}
 			}
 
-			if (jjQty > 2)
+			if (deviceQty > 2)
 			{
-				jjQty = (int)Math.Round(jjQty / 2.0, MidpointRounding.AwayFromZero);
-				jjBreiteM = jjBreite * jjQty;
-				jjTiefeM = jjTiefe * jjQty;
-				if (jjWandDach == 2 && jjBreiteM <= gmDach && jjTiefeM <= gmDachTiefe)
+				deviceQty = (int)Math.Round(deviceQty / 2.0, MidpointRounding.AwayFromZero);
+				deviceBreiteM = deviceBreite * deviceQty;
+				deviceTiefeM = deviceTiefe * deviceQty;
+				if (deviceWandDach == (int)MOUNT.MOUNT_ROOF && deviceBreiteM <= gmDach && deviceTiefeM <= gmDachTiefe)
 				{
 					count++;
 				}
@@ -613,14 +613,14 @@ namespace AlvaLor.PrilatixLogic
             this.comfortController = comfortController;
         }
 
-        public string getAusfuehrGedelstahl()
+        public string getAusfuehrgEdelstahl()
         {
-            return this.ausfuehrGedelstahl;
+            return this.ausfuehrgEdelstahl;
         }
 
-        public void setAusfuehrGedelstahl(string ausfuehrGedelstahl)
+        public void setAusfuehrgEdelstahl(string ausfuehrgEdelstahl)
         {
-            this.ausfuehrGedelstahl = ausfuehrGedelstahl;
+            this.ausfuehrgEdelstahl = ausfuehrgEdelstahl;
         }
 
         public double getKtsSchrankTuer()
@@ -693,14 +693,14 @@ namespace AlvaLor.PrilatixLogic
             this.schrankTiefe = schrankTiefe;
         }
 
-        public string getCsoutDoor()
+        public string getCsOutdoor()
         {
-            return this.csoutDoor;
+            return this.csOutdoor;
         }
 
-        public void setCsoutDoor(string csoutDoor)
+        public void setCsOutdoor(string csOutdoor)
         {
-            this.csoutDoor = csoutDoor;
+            this.csOutdoor = csOutdoor;
         }
 
         public string getVariant()
@@ -747,9 +747,9 @@ namespace AlvaLor.PrilatixLogic
         {
 			switch (geraeteArt)
 			{
-				case PrilatixLogic.TYPE.TYPE_AACHANGER:
+				case TYPE.TYPE_AACHANGER:
 					return artNr + " - " + power + " W/K";
-				case PrilatixLogic.TYPE.TYPE_FAN:
+				case TYPE.TYPE_FAN:
 					return artNr + " - " + power + " m³/h";
 				default:
 					return artNr + " - " + power + " W";
@@ -758,11 +758,11 @@ namespace AlvaLor.PrilatixLogic
 
         public int compareTo(ArticleModelPHP another)
         {
-			int esti = (int)(getPower()*100 - another.getPower()*100);
+			int difference = (int)(getPower()*100 - another.getPower()*100);
 
-            if (esti != 0)
+            if (difference != 0)
             {
-                return esti;
+                return difference;
             }
 
             return 0;
