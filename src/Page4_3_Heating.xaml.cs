@@ -64,9 +64,9 @@ namespace AlvaLor
 
 
         //Get all available Heating Devices
-        public static Dictionary<string, List<PrilatixLogic.ArticleModelPHP>> getAllHeaterDevices(ChooseArticleModel caseObj, int position, int potential, int frequency, int surfaceHatLoss, double minCoolingPower)
+        public static Dictionary<string, List<PrilatixLogic.ArticleModelPHP>> getAllHeaterDevices(ChooseArticleModel caseObj, int position, int potential, int frequency, int surfaceHeatLoss, double minCoolingPower)
         {
-            List<geraete> allDbHeaters = Database.ConnectionHandler.Requests_geraete.Instance.getHeatersForPotential(SessionModel.Instance.ParameterModel, surfaceHatLoss);
+            List<geraete> allDbHeaters = Database.ConnectionHandler.Requests_geraete.Instance.getHeatersForPotential(SessionModel.Instance.ParameterModel, surfaceHeatLoss);
             return Database.ConnectionHandler.Requests_geraete.Instance.matchCursor(allDbHeaters,PrilatixLogic.TYPE.TYPE_HEATING, caseObj, position, minCoolingPower);
         }
 

@@ -62,11 +62,11 @@ namespace AlvaLor.Database.ConnectionHandler
         }
 
         /// <summary>
-        ///  Choose cooling devices, which are of type heating and corresponds the surfaceHatLossvalue
+        ///  Choose cooling devices, which are of type heating and corresponds the surface heat loss value
         ///  according to the SZ matrix.
         /// </summary>
-        /// <param name="surfaceHatLoss">surfacehatloss value</param>
-        internal List<geraete> getHeatersForPotential(ParameterModel paraModel, int surfaceHatLoss)
+        /// <param name="surfaceHeatLoss">surface heat loss value</param>
+        internal List<geraete> getHeatersForPotential(ParameterModel paraModel, int surfaceHeatLoss)
         {
             lock (locker)
             {
@@ -74,29 +74,29 @@ namespace AlvaLor.Database.ConnectionHandler
                 // ToList runs before Where, so every row is read and then filtered in memory. The
                 // stored Frequence and Voltage are indexes, looked up in l_Frequence and l_Voltage
                 // of this new ParameterViewModel to get the values held in Frequenz and Spannung;
-                // heaters also need F1 of at least surfaceHatLoss.
+                // heaters also need F1 of at least surfaceHeatLoss.
                 ParameterViewModel model = new ParameterViewModel();
 
                 return database.Table<geraete>().ToList()
-                        .Where(w => w.Geraeteart == (double)AlvaLor.PrilatixLogic.TYPE.TYPE_HEATING
-                        && w.F1 >= surfaceHatLoss
+                        .Where(w => w.Geraeteart == (double)TYPE.TYPE_HEATING
+                        && w.F1 >= surfaceHeatLoss
                         && w.Frequenz == model.l_Frequence[paraModel.Frequence]
                         && w.Spannung == model.l_Voltage[paraModel.Voltage]).ToList();
             }
         }
 
-        internal List<geraete> getFansForPotential(ParameterModel paraModel, int v)
+        internal List<geraete> getFansForPotential(ParameterModel paraModel, int airPowerForFans)
         {
 
             lock (locker)
             {
-                // Uses the same filter as for heaters, but for fans, with v as the lowest accepted
-                // F1: v = 300 keeps fans with F1 of 300 or more.
+                // Uses the same filter as for heaters, but for fans, with airPowerForFans as the lowest
+                // accepted F1: 300 keeps fans with F1 of 300 or more.
                 ParameterViewModel model = new ParameterViewModel();
 
                 return database.Table<geraete>().ToList()
-                        .Where(w => w.Geraeteart == (double)AlvaLor.PrilatixLogic.TYPE.TYPE_FAN
-                        && w.F1 >= v
+                        .Where(w => w.Geraeteart == (double)TYPE.TYPE_FAN
+                        && w.F1 >= airPowerForFans
                         && w.Frequenz == model.l_Frequence[paraModel.Frequence]
                         && w.Spannung == model.l_Voltage[paraModel.Voltage]).ToList();
             }
@@ -117,17 +117,17 @@ namespace AlvaLor.Database.ConnectionHandler
             Dictionary<string, List<ArticleModelPHP>> result = new Dictionary<string, List<ArticleModelPHP>>();
 
             //Item 1 Article for the roof 
-            List<ArticleModelPHP> je1_resultRoof = new List<ArticleModelPHP>();
+            List<ArticleModelPHP> resultRoof = new List<ArticleModelPHP>();
 
             //Item 2 Articles for the wall
-            List<ArticleModelPHP> je2_resultWall = new List<ArticleModelPHP>();
+            List<ArticleModelPHP> resultWall = new List<ArticleModelPHP>();
 
             // A negative minCoolingPower returns both lists empty at once, unless deviceType is
             // TYPE_HEATING, in which case matching goes on as usual.
             if (minCoolingPower < 0 && deviceType != TYPE.TYPE_HEATING)
             {
-                result.Add(je1_resultRoof.Count > 0 ? "resultRoof" : "resultRoof", je1_resultRoof);
-                result.Add(je2_resultWall.Count > 0 ? "resultWall" : "resultWall", je2_resultWall);
+                result.Add("resultRoof", resultRoof);
+                result.Add("resultWall", resultWall);
                 return result;
             }
 
@@ -173,17 +173,17 @@ namespace AlvaLor.Database.ConnectionHandler
                     //if WandDach is false, yes device can only installed outdoor
                     //and must therefore be installed on the switching cabinet roof
                     if (article.getWandDach() == (int)MOUNT.MOUNT_WALL)
-                        je2_resultWall.Add(article);
+                        resultWall.Add(article);
 
                     //if the selected position is 'outdoor', do nothing
                     else if (position != (int)Position.OUTDOOR)
-                        je1_resultRoof.Add(article);
+                        resultRoof.Add(article);
                 }
             }
             // Both keys are always present, even with empty lists, so callers can index them
             // without a check.
-            result.Add("resultRoof", je1_resultRoof);
-            result.Add("resultWall", je2_resultWall);
+            result.Add("resultRoof", resultRoof);
+            result.Add("resultWall", resultWall);
             return result;
         }
 
@@ -203,7 +203,7 @@ namespace AlvaLor.Database.ConnectionHandler
                 // Only rows whose F1 reaches the computed power are returned; a power of 36 finds
                 // rows with F1 36 or more, not 35.
                 return database.Table<geraete>().ToList()
-                        .Where(w => w.Geraeteart == (double)AlvaLor.PrilatixLogic.TYPE.TYPE_AACHANGER
+                        .Where(w => w.Geraeteart == (double)TYPE.TYPE_AACHANGER
                         && w.Frequenz == model.l_Frequence[paraModel.Frequence]
                         && w.Spannung == model.l_Voltage[paraModel.Voltage]
                         && w.F1 >= power).ToList();
@@ -220,7 +220,7 @@ namespace AlvaLor.Database.ConnectionHandler
                 // Comfortcontroller equal to "x" and AusfuehrgEdelstahl_wasserfuehrTeile_V4A other
                 // than the empty string.
                 return database.Table<geraete>().ToList()
-                        .Where(w => w.Geraeteart == (double)AlvaLor.PrilatixLogic.TYPE.TYPE_AWCHANGER
+                        .Where(w => w.Geraeteart == (double)TYPE.TYPE_AWCHANGER
                         && w.Frequenz == model.l_Frequence[paraModel.Frequence]
                         && w.Spannung == model.l_Voltage[paraModel.Voltage]
                         && w.Comfortcontroller == "x"
@@ -234,7 +234,7 @@ namespace AlvaLor.Database.ConnectionHandler
         /// Return the cooling devices (Geraeteart = 1)
         /// which corresponde to the parameter model
         /// </summary>
-        public List<geraete> getCoolingDevices(AlvaLor.Logic.Page2ParameterModel.ParameterModel paraModel)
+        public List<geraete> getCoolingDevices(ParameterModel paraModel)
         {
 
             lock (locker)
@@ -245,7 +245,7 @@ namespace AlvaLor.Database.ConnectionHandler
                 // KTSSchrankTuer below 1, Comfortcontroller equal to "x",
                 // AusfuehrgEdelstahl_wasserfuehrTeile_V4A other than "x", and an empty Variant.
                 return database.Table<geraete>().ToList()
-                        .Where(w => w.Geraeteart == (double)AlvaLor.PrilatixLogic.TYPE.TYPE_COOLER
+                        .Where(w => w.Geraeteart == (double)TYPE.TYPE_COOLER
                         && w.Frequenz == model.l_Frequence[paraModel.Frequence]
                         && w.Spannung == model.l_Voltage[paraModel.Voltage]
                         && w.KTSSchrankTuer < 1
