@@ -100,7 +100,6 @@ namespace AlvaLor
             _buttonWater.Text = string.Format(_buttonWater.Text, id);
             id++;
             _buttonHeating.Text = string.Format(_buttonHeating.Text, id);
-            id = 0;
 
             _buttonCooling.Button.Clicked += buttonCoolingClicked;
             _buttonFan.Button.Clicked += buttonFanClicked;
@@ -130,22 +129,19 @@ namespace AlvaLor
         }
 
 
-        public static Dictionary<string, List<ArticleModelPHP>> getAllAAHeatChangers(ChooseArticleModel caseObj, int position, double potential, double frequency, double minCoolingPower)
+        public static Dictionary<string, List<ArticleModelPHP>> getAllAAHeatChangers(ChooseArticleModel caseObj, int position, double voltage, double frequency, double minCoolingPower)
         {
-            //warming power
-            double warmingPower = Calculator.calculateWarmingPower(double.Parse(SessionModel.Instance.PowerDissipationModel.Power), SessionModel.Instance.ParameterModel.MinTempOut, SessionModel.Instance.ParameterModel.MaxTempOut);
+            List<geraete> dbResult = Requests_geraete.Instance.getAAHeatExchangers(SessionModel.Instance.ParameterModel);
 
-            List<geraete> a_DbResult = Requests_geraete.Instance.getAAHeatExchangers(SessionModel.Instance.ParameterModel);
-
-            return Requests_geraete.Instance.matchCursor(a_DbResult, TYPE.TYPE_AACHANGER, caseObj, position, minCoolingPower);
+            return Requests_geraete.Instance.matchCursor(dbResult, TYPE.TYPE_AACHANGER, caseObj, position, minCoolingPower);
 
         }
 
         public static Dictionary<string, List<ArticleModelPHP>> getAllCoolerDevices(ChooseArticleModel caseObj, int position, int voltage, int frequency, double minCoolingPower)
         {
-            List<geraete> a_DbResult = Requests_geraete.Instance.getCoolingDevices(SessionModel.Instance.ParameterModel);
+            List<geraete> dbResult = Requests_geraete.Instance.getCoolingDevices(SessionModel.Instance.ParameterModel);
 
-            return Requests_geraete.Instance.matchCursor(a_DbResult, TYPE.TYPE_COOLER, caseObj, position, minCoolingPower);
+            return Requests_geraete.Instance.matchCursor(dbResult, TYPE.TYPE_COOLER, caseObj, position, minCoolingPower);
 
         }
         void buttonCoolingClicked(object sender, EventArgs e)

@@ -6,7 +6,6 @@ using AlvaLor.PrilatixLogic;
 using AlvaLor.Logic.SessionModel;
 using Rg.Plugins.Popup.Extensions;
 using AlvaLor.Helper;
-using AlvaLor.Logic.Page4_1CoolingDeviceModel;
 using AlvaLor.ListViewModels;
 using AlvaLor.ViewModel.Page4_1CoolingDevice;
 using AlvaLor.Logic.Calculator;
@@ -82,8 +81,6 @@ namespace AlvaLor
             _dropdownCoolingDevice.Popup = new PopupCoolingDevice();
             _dropdownCoolingDevice.ListView.ItemTemplate = dataTemplate;
 
-            CoolingDeviceModel coolingDevice = new CoolingDeviceModel();
-
             _pageHeader._NavPage = navPage;
 
             if (SessionModel.Instance.DeviceModel.L_ArtModelWall.Count == 0)
@@ -141,10 +138,7 @@ namespace AlvaLor
         {
             _dropdownCoolingDevice.LblText.Text = ((CoolingDeviceListViewCellModel)((ListView)sender).SelectedItem).DisplayName;
             SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP = ((CoolingDeviceListViewCellModel)((ListView)sender).SelectedItem).ArticleModelPHP;
-
-            ArticleModelPHP articleModelPHP = SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP;
-
-            SessionModel.Instance.DeviceModel.Article = articleModelPHP;
+            SessionModel.Instance.DeviceModel.Article = SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP;
 
             Navigation.PopPopupAsync();
         }

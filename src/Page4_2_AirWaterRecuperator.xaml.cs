@@ -49,8 +49,8 @@ namespace AlvaLor
 			if (this.BindingContext != null) {
 				this._dropdownFlowTemperature.PickerControl.Items.Clear ();
 
-				foreach (var device in ((this.BindingContext as AirWaterRecuperatorViewModel).L_flowTemp)) {
-					this._dropdownFlowTemperature.PickerControl.Items.Add (device + StringHelper.Instance.GetDegreeExtensionString ());
+				foreach (var flowTemp in ((this.BindingContext as AirWaterRecuperatorViewModel).L_flowTemp)) {
+					this._dropdownFlowTemperature.PickerControl.Items.Add (flowTemp + StringHelper.Instance.GetDegreeExtensionString ());
 				}
 
 				this._dropdownFlowTemperature.PickerControl.SetBinding (Picker.SelectedIndexProperty, "FlowTempIndex");
@@ -60,8 +60,8 @@ namespace AlvaLor
 
 				this._dropdownVolumeFlow.PickerControl.Items.Clear ();
 
-				foreach (var device in ((this.BindingContext as AirWaterRecuperatorViewModel).L_volume)) {
-					this._dropdownVolumeFlow.PickerControl.Items.Add (device + StringHelper.Instance.GetVolumeExtensionString ());
+				foreach (var volume in ((this.BindingContext as AirWaterRecuperatorViewModel).L_volume)) {
+					this._dropdownVolumeFlow.PickerControl.Items.Add (volume + StringHelper.Instance.GetVolumeExtensionString ());
 				}
 				this._dropdownVolumeFlow.PickerControl.SetBinding (Picker.SelectedIndexProperty, "VolumeIndex");
 				//set start index

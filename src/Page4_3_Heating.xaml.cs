@@ -51,7 +51,7 @@ namespace AlvaLor
                 _dropdownOuterTemperature.PickerControl.SelectedIndex = 35;
 
                 this._dropdownInnerTemperature.PickerControl.Items.Clear();
-                foreach (var item in (this.BindingContext as AlvaLor.ViewModel.Page4_3_Heating.HeatingViewModel).L_wantedIn)
+                foreach (var item in (this.BindingContext as HeatingViewModel).L_wantedIn)
                 {
                     this._dropdownInnerTemperature.PickerControl.Items.Add(item.ToString() + StringHelper.Instance.GetDegreeExtensionString());
                 }
@@ -64,10 +64,10 @@ namespace AlvaLor
 
 
         //Get all available Heating Devices
-        public static Dictionary<string, List<PrilatixLogic.ArticleModelPHP>> getAllHeaterDevices(ChooseArticleModel caseObj, int position, int potential, int frequency, int surfaceHeatLoss, double minCoolingPower)
+        public static Dictionary<string, List<ArticleModelPHP>> getAllHeaterDevices(ChooseArticleModel caseObj, int position, int voltage, int frequency, int surfaceHeatLoss, double minCoolingPower)
         {
             List<geraete> allDbHeaters = Database.ConnectionHandler.Requests_geraete.Instance.getHeatersForPotential(SessionModel.Instance.ParameterModel, surfaceHeatLoss);
-            return Database.ConnectionHandler.Requests_geraete.Instance.matchCursor(allDbHeaters,PrilatixLogic.TYPE.TYPE_HEATING, caseObj, position, minCoolingPower);
+            return Database.ConnectionHandler.Requests_geraete.Instance.matchCursor(allDbHeaters,TYPE.TYPE_HEATING, caseObj, position, minCoolingPower);
         }
 
         private void buttonNextClicked(object sender, EventArgs e)
@@ -75,17 +75,17 @@ namespace AlvaLor
             SessionModel.Instance.HeatingModel.WantedIn = (this.BindingContext as HeatingViewModel).L_wantedIn[this._dropdownInnerTemperature.PickerControl.SelectedIndex];
             SessionModel.Instance.HeatingModel.MinOut = (this.BindingContext as HeatingViewModel).L_minOut[this._dropdownOuterTemperature.PickerControl.SelectedIndex];
             //temperaturparameter in session model setzen
-            var L_bestDevices = getAllHeaterDevices(SessionModel.Instance.ChooseArticleModel, SessionModel.Instance.PositionModel.Index, SessionModel.Instance.ParameterModel.Voltage, SessionModel.Instance.ParameterModel.Frequence,(int)Calculator.calculatePowerOverSurfaceForHeaters(), Calculator.calculatePowerOverSurfaceForHeaters());
+            var bestDevices = getAllHeaterDevices(SessionModel.Instance.ChooseArticleModel, SessionModel.Instance.PositionModel.Index, SessionModel.Instance.ParameterModel.Voltage, SessionModel.Instance.ParameterModel.Frequence,(int)Calculator.calculatePowerOverSurfaceForHeaters(), Calculator.calculatePowerOverSurfaceForHeaters());
 
-            SessionModel.Instance.DeviceModel.L_ArtModelRoof = L_bestDevices.FirstOrDefault(f => f.Key == "resultRoof").Value;
-            SessionModel.Instance.DeviceModel.L_ArtModelWall = L_bestDevices.FirstOrDefault(f => f.Key == "resultWall").Value;
+            SessionModel.Instance.DeviceModel.L_ArtModelRoof = bestDevices.FirstOrDefault(f => f.Key == "resultRoof").Value;
+            SessionModel.Instance.DeviceModel.L_ArtModelWall = bestDevices.FirstOrDefault(f => f.Key == "resultWall").Value;
 
             if (SessionModel.Instance.DeviceModel.L_ArtModelRoof.Count() != 0 || SessionModel.Instance.DeviceModel.L_ArtModelWall.Count != 0)
             {
 				
-                var Page = new Page4_X_1(this._NavPage, TYPE.TYPE_HEATING);
-                Xamarin.Forms.NavigationPage.SetHasNavigationBar(Page, false);
-                NavPage.PushAsync(Page);
+                var page = new Page4_X_1(this._NavPage, TYPE.TYPE_HEATING);
+                Xamarin.Forms.NavigationPage.SetHasNavigationBar(page, false);
+                NavPage.PushAsync(page);
             }
             else
             {

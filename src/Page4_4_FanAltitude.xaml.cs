@@ -35,7 +35,7 @@ namespace AlvaLor
             if (BindingContext != null) {
                 _dropdownAltitude.PickerControl.Items.Clear();
                 foreach (string s in (BindingContext as FanAltitudeViewModel).L_Altitude) {
-                    _dropdownAltitude.PickerControl.Items.Add(s.ToString());
+                    _dropdownAltitude.PickerControl.Items.Add(s);
                 }
 
                 _dropdownAltitude.PickerControl.SetBinding(Picker.SelectedIndexProperty, "Index");
@@ -50,7 +50,7 @@ namespace AlvaLor
         /// </summary>
         public static Dictionary<string, List<ArticleModelPHP>>
             getAllFanDevices( Logic.Page3_2ChooseArticleModel.ChooseArticleModel caseObj,
-                                int position, int potential, int frequency, int airPowerForFans, double minCoolingPower)
+                                int position, int voltage, int frequency, int airPowerForFans, double minCoolingPower)
         {
             List<geraete> fansForPotential = Requests_geraete.Instance.getFansForPotential(
                 SessionModel.Instance.ParameterModel, airPowerForFans);

@@ -31,9 +31,9 @@ namespace AlvaLor
             InitializeComponent();
             _infoButton.Popup = new PopupOpenURL("www.cabinet-vendor.example");
 
-            DataTemplate temp = new DataTemplate(typeof(Page3_2_ChooseArticle.CustomCell));
-            temp.SetBinding(Page3_2_ChooseArticle.CustomCell.DisplayNameProperty, "DisplayName");
-            temp.SetBinding(Page3_2_ChooseArticle.CustomCell.CaseIdProperty, "CaseId");
+            DataTemplate itemTemplate = new DataTemplate(typeof(Page3_2_ChooseArticle.CustomCell));
+            itemTemplate.SetBinding(Page3_2_ChooseArticle.CustomCell.DisplayNameProperty, "DisplayName");
+            itemTemplate.SetBinding(Page3_2_ChooseArticle.CustomCell.CaseIdProperty, "CaseId");
 
             // Set textvalue per code - with workaround for 'SO'
             if (SessionModel.Instance.ChooseArticleModel.CaseGroup.Gruppe == "SO")
@@ -49,7 +49,7 @@ namespace AlvaLor
             _lbl_TopSecondSubheader.Text = string.Format(AppResources.DEVSELECTION_TEXT_2, Calculator.Instance.CalculateCoolingPower(SessionModel.Instance.PositionModel.Index, SessionModel.Instance.ChooseArticleModel.Case.Breite, SessionModel.Instance.ChooseArticleModel.Case.Hoehe, SessionModel.Instance.ChooseArticleModel.Case.Tiefe, SessionModel.Instance.ChooseArticleModel.Case.KFaktor, SessionModel.Instance.ParameterModel.MinTempOut, SessionModel.Instance.ParameterModel.MaxTempOut, SessionModel.Instance.PowerDissipationModel.Power).ToString());
             _dropdownAADevice.Popup = new PopupCoolingDevice();
 
-            _dropdownAADevice.ListView.ItemTemplate = temp;
+            _dropdownAADevice.ListView.ItemTemplate = itemTemplate;
             
 
             _pageHeader._NavPage = navPage;
@@ -74,9 +74,9 @@ namespace AlvaLor
                 _dropdownAADevice.ListView.ItemsSource = AirAirDeviceListViewCellModelCollection;
 
                 (BindingContext as AirAirRecuperatorViewModel).Sort = SessionModel.Instance.DeviceModel.L_ArtModelWall.Count == 0 ? AirAirRecuperatorViewModel.EnmSortCondition.Roof : AirAirRecuperatorViewModel.EnmSortCondition.Wall;
-                foreach (ArticleModelPHP ArticleModelPHP in (BindingContext as AirAirRecuperatorViewModel).l_Article)
+                foreach (ArticleModelPHP item in (BindingContext as AirAirRecuperatorViewModel).l_Article)
                 {
-                    AirAirDeviceListViewCellModelCollection.Add(new AirAirDeviceListViewCellModel { ArticleModelPHP = ArticleModelPHP, ArticleId = ArticleModelPHP.getArtNr(), DisplayName = ArticleModelPHP.ToString(), Power = ArticleModelPHP.getPower() });
+                    AirAirDeviceListViewCellModelCollection.Add(new AirAirDeviceListViewCellModel { ArticleModelPHP = item, ArticleId = item.getArtNr(), DisplayName = item.ToString(), Power = item.getPower() });
                 }
 
                 // Hier wird der ItemSelected Handler des Listviews names DropdownListView zugewiesen
@@ -94,7 +94,7 @@ namespace AlvaLor
                     SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP = AirAirDeviceListViewCellModelCollection.FirstOrDefault().ArticleModelPHP;
                     SessionModel.Instance.DeviceModel.Article = SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP;
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
 
                 }
@@ -105,8 +105,7 @@ namespace AlvaLor
         {
             _dropdownAADevice.LblText.Text = ((AirAirDeviceListViewCellModel)((ListView)sender).SelectedItem).DisplayName;
             SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP = ((AirAirDeviceListViewCellModel)((ListView)sender).SelectedItem).ArticleModelPHP;
-            var temp = SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP;
-            SessionModel.Instance.DeviceModel.Article = temp;
+            SessionModel.Instance.DeviceModel.Article = SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP;
             Navigation.PopPopupAsync();
         }
 
@@ -118,9 +117,9 @@ namespace AlvaLor
                 _dropdownAADevice.ButtonWall.Style = (Style)Application.Current.Resources["toggleButtonStyle"];
                 (BindingContext as AirAirRecuperatorViewModel).Sort = AirAirRecuperatorViewModel.EnmSortCondition.Roof;
                 AirAirDeviceListViewCellModelCollection.Clear();
-                foreach (ArticleModelPHP ArticleModelPHP in (BindingContext as AirAirRecuperatorViewModel).l_Article)
+                foreach (ArticleModelPHP item in (BindingContext as AirAirRecuperatorViewModel).l_Article)
                 {
-                    AirAirDeviceListViewCellModelCollection.Add(new AirAirDeviceListViewCellModel { ArticleModelPHP = ArticleModelPHP, ArticleId = ArticleModelPHP.getArtNr(), DisplayName = ArticleModelPHP.ToString(), Power = ArticleModelPHP.getPower() });
+                    AirAirDeviceListViewCellModelCollection.Add(new AirAirDeviceListViewCellModel { ArticleModelPHP = item, ArticleId = item.getArtNr(), DisplayName = item.ToString(), Power = item.getPower() });
                 }
 
                 AirAirDeviceListViewCellModelCollection.Sort(i => i.ArticleModelPHP.getPower());
@@ -129,7 +128,7 @@ namespace AlvaLor
                 SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP = AirAirDeviceListViewCellModelCollection.FirstOrDefault().ArticleModelPHP;
                 SessionModel.Instance.DeviceModel.Article = SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP;
             }
-            catch (Exception exp)
+            catch (Exception)
             {
 
             }
@@ -145,9 +144,9 @@ namespace AlvaLor
                 (BindingContext as AirAirRecuperatorViewModel).Sort = AirAirRecuperatorViewModel.EnmSortCondition.Wall;
                 AirAirDeviceListViewCellModelCollection.Clear();
 
-                foreach (ArticleModelPHP ArticleModelPHP in (BindingContext as AirAirRecuperatorViewModel).l_Article)
+                foreach (ArticleModelPHP item in (BindingContext as AirAirRecuperatorViewModel).l_Article)
                 {
-                    AirAirDeviceListViewCellModelCollection.Add(new AirAirDeviceListViewCellModel { ArticleModelPHP = ArticleModelPHP, ArticleId = ArticleModelPHP.getArtNr(), DisplayName = ArticleModelPHP.ToString(), Power = ArticleModelPHP.getPower() });
+                    AirAirDeviceListViewCellModelCollection.Add(new AirAirDeviceListViewCellModel { ArticleModelPHP = item, ArticleId = item.getArtNr(), DisplayName = item.ToString(), Power = item.getPower() });
                 }
 
                 AirAirDeviceListViewCellModelCollection.Sort(i => i.ArticleModelPHP.getPower());
@@ -156,7 +155,7 @@ namespace AlvaLor
                 SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP = AirAirDeviceListViewCellModelCollection.FirstOrDefault().ArticleModelPHP;
                 SessionModel.Instance.DeviceModel.Article = SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP;
             }
-            catch (Exception exp)
+            catch (Exception)
             {
 
             }

@@ -6,7 +6,6 @@ using Rg.Plugins.Popup.Extensions;
 using AlvaLor.Helper;
 using AlvaLor.Interfaces;
 using AlvaLor.ListViewModels;
-using AlvaLor.Logic.Page4_1CoolingDeviceModel;
 using AlvaLor.Logic.SessionModel;
 using AlvaLor.PrilatixLogic;
 using AlvaLor.ViewModel.Page4_X_1;
@@ -27,7 +26,7 @@ namespace AlvaLor
         }
         
         
-        public Page4_X_1(NavigationPage navPage, PrilatixLogic.TYPE t)
+        public Page4_X_1(NavigationPage navPage, TYPE deviceType)
         {
             _NavPage = navPage;
             setAnimation();
@@ -54,14 +53,14 @@ namespace AlvaLor
                                                                                                 SessionModel.Instance.ParameterModel.MinTempOut,
                                                                                                 SessionModel.Instance.ParameterModel.MaxTempOut,
                                                                                                 SessionModel.Instance.PowerDissipationModel.Power) + " W";
-            switch (t) {
-                case PrilatixLogic.TYPE.TYPE_FAN:
+            switch (deviceType) {
+                case TYPE.TYPE_FAN:
                     _lbl_LineHeader.Text = AppResources.DEVSELECTION_TEXT_1_FAN;
                     break;
-                case PrilatixLogic.TYPE.TYPE_AWCHANGER:
+                case TYPE.TYPE_AWCHANGER:
                     _lbl_LineHeader.Text = AppResources.DEVSELECTION_TEXT_1_AWCHANGER;
                     break;
-                case PrilatixLogic.TYPE.TYPE_HEATING:
+                case TYPE.TYPE_HEATING:
                     _lbl_LineHeader.Text = AppResources.DEVSELECTION_TEXT_1_HEATING;
                     break;
             }
@@ -69,8 +68,6 @@ namespace AlvaLor
 
             _dropdownDevice.Popup = new PopupCoolingDevice();
             _dropdownDevice.ListView.ItemTemplate = itemTemplate;
-
-            var x = new CoolingDeviceModel();
 
             _pageHeader._NavPage = navPage;
 
@@ -86,20 +83,18 @@ namespace AlvaLor
             }
 
 
-            var coolingDeviceModel = new Page4_X_1ViewModel (SessionModel.Instance.DeviceModel.L_ArtModelWall,
-                                                             SessionModel.Instance.DeviceModel.L_ArtModelRoof);
-
-            BindingContext = coolingDeviceModel;
+            BindingContext = new Page4_X_1ViewModel (SessionModel.Instance.DeviceModel.L_ArtModelWall,
+                                                     SessionModel.Instance.DeviceModel.L_ArtModelRoof);
 
             if (BindingContext != null) {
 
-                _dropdownDevice.ListView.ItemsSource = CoolingDeviceListViewCellModelCollcetion;
+                _dropdownDevice.ListView.ItemsSource = CoolingDeviceListViewCellModelCollection;
 
                 (BindingContext as Page4_X_1ViewModel).Sort = SessionModel.Instance.DeviceModel.L_ArtModelWall.Count == 0 ? Page4_X_1ViewModel.EnmSortCondition.Roof : Page4_X_1ViewModel.EnmSortCondition.Wall;
 
                 foreach (var item in (BindingContext as Page4_X_1ViewModel).l_Article) {
 
-                    CoolingDeviceListViewCellModelCollcetion.Add(
+                    CoolingDeviceListViewCellModelCollection.Add(
                         new CoolingDeviceListViewCellModel() {
                             ArticleModelPHP = item,
                             ArticleId = item.getArtNr(),
@@ -111,16 +106,16 @@ namespace AlvaLor
                 _dropdownDevice.ListView.ItemSelected += ListView_ItemSelected;
                 _dropdownDevice.ListView.SeparatorVisibility = SeparatorVisibility.None;
 
-                CoolingDeviceListViewCellModelCollcetion.Sort(i => i.ArticleModelPHP.getPower());
+                CoolingDeviceListViewCellModelCollection.Sort(i => i.ArticleModelPHP.getPower());
 
                 _dropdownDevice.ButtonRoof.Clicked += BtnSortRoof_Clicked;
                 _dropdownDevice.ButtonWall.Clicked += BtnSortWall_Clicked;
 
                 try {
-                    _dropdownDevice.LblText.Text = CoolingDeviceListViewCellModelCollcetion.FirstOrDefault().DisplayName;
+                    _dropdownDevice.LblText.Text = CoolingDeviceListViewCellModelCollection.FirstOrDefault().DisplayName;
 
-                    SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP = CoolingDeviceListViewCellModelCollcetion.FirstOrDefault().ArticleModelPHP;
-                    SessionModel.Instance.DeviceModel.Article = CoolingDeviceListViewCellModelCollcetion.FirstOrDefault().ArticleModelPHP;
+                    SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP = CoolingDeviceListViewCellModelCollection.FirstOrDefault().ArticleModelPHP;
+                    SessionModel.Instance.DeviceModel.Article = CoolingDeviceListViewCellModelCollection.FirstOrDefault().ArticleModelPHP;
 
                 }
                 catch (Exception) {
@@ -129,7 +124,7 @@ namespace AlvaLor
             }
         }
 
-        SortableObservableCollection<CoolingDeviceListViewCellModel> CoolingDeviceListViewCellModelCollcetion = new SortableObservableCollection<CoolingDeviceListViewCellModel> ();
+        SortableObservableCollection<CoolingDeviceListViewCellModel> CoolingDeviceListViewCellModelCollection = new SortableObservableCollection<CoolingDeviceListViewCellModel> ();
 
         public class SortableObservableCollection<T> : ObservableCollection<T> {
             public void Sort<TKey>(Func<T, TKey> keySelector)
@@ -158,8 +153,7 @@ namespace AlvaLor
             _dropdownDevice.LblText.Text = ((CoolingDeviceListViewCellModel)((ListView)sender).SelectedItem).DisplayName;
 
             SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP = ((CoolingDeviceListViewCellModel)((ListView)sender).SelectedItem).ArticleModelPHP;
-            ArticleModelPHP device = SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP;
-            SessionModel.Instance.DeviceModel.Article = device;
+            SessionModel.Instance.DeviceModel.Article = SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP;
 
 
             Navigation.PopPopupAsync(true);
@@ -168,7 +162,7 @@ namespace AlvaLor
         void BtnSortRoof_Clicked (object sender, EventArgs e)
         {
             try {
-                CoolingDeviceListViewCellModelCollcetion.Clear();
+                CoolingDeviceListViewCellModelCollection.Clear();
 
                 _dropdownDevice.ButtonRoof.Style = (Style)App.Current.Resources["toggleButtonStyleActive"];
                 _dropdownDevice.ButtonWall.Style = (Style)App.Current.Resources["toggleButtonStyle"];
@@ -176,7 +170,7 @@ namespace AlvaLor
 
                 foreach (var item in (BindingContext as Page4_X_1ViewModel).l_Article) {
 
-                    CoolingDeviceListViewCellModelCollcetion.Add(
+                    CoolingDeviceListViewCellModelCollection.Add(
                         new CoolingDeviceListViewCellModel() {
                             ArticleModelPHP = item,
                             ArticleId = item.getArtNr(),
@@ -185,11 +179,11 @@ namespace AlvaLor
                         });
                 }
 
-                CoolingDeviceListViewCellModelCollcetion.Sort(i => i.ArticleModelPHP.getPower());
+                CoolingDeviceListViewCellModelCollection.Sort(i => i.ArticleModelPHP.getPower());
 
-                _dropdownDevice.LblText.Text = CoolingDeviceListViewCellModelCollcetion.FirstOrDefault().DisplayName;
-                SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP = CoolingDeviceListViewCellModelCollcetion.FirstOrDefault().ArticleModelPHP;
-                SessionModel.Instance.DeviceModel.Article = CoolingDeviceListViewCellModelCollcetion.FirstOrDefault().ArticleModelPHP;
+                _dropdownDevice.LblText.Text = CoolingDeviceListViewCellModelCollection.FirstOrDefault().DisplayName;
+                SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP = CoolingDeviceListViewCellModelCollection.FirstOrDefault().ArticleModelPHP;
+                SessionModel.Instance.DeviceModel.Article = CoolingDeviceListViewCellModelCollection.FirstOrDefault().ArticleModelPHP;
 
             } catch (Exception) {
             }
@@ -200,7 +194,7 @@ namespace AlvaLor
         {
 
             try {
-                CoolingDeviceListViewCellModelCollcetion.Clear();
+                CoolingDeviceListViewCellModelCollection.Clear();
 
                 _dropdownDevice.ButtonRoof.Style = (Style)App.Current.Resources["toggleButtonStyle"];
                 _dropdownDevice.ButtonWall.Style = (Style)App.Current.Resources["toggleButtonStyleActive"];
@@ -208,7 +202,7 @@ namespace AlvaLor
                 (BindingContext as Page4_X_1ViewModel).Sort = Page4_X_1ViewModel.EnmSortCondition.Wall;
 
                 foreach (var item in (BindingContext as Page4_X_1ViewModel).l_Article) {
-                    CoolingDeviceListViewCellModelCollcetion.Add(
+                    CoolingDeviceListViewCellModelCollection.Add(
                         new CoolingDeviceListViewCellModel() {
                             ArticleModelPHP = item,
                             ArticleId = item.getArtNr(),
@@ -218,11 +212,11 @@ namespace AlvaLor
                 }
 
 
-                CoolingDeviceListViewCellModelCollcetion.Sort(i => i.ArticleModelPHP.getPower());
+                CoolingDeviceListViewCellModelCollection.Sort(i => i.ArticleModelPHP.getPower());
 
-                _dropdownDevice.LblText.Text = CoolingDeviceListViewCellModelCollcetion.FirstOrDefault().DisplayName;
-                SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP = CoolingDeviceListViewCellModelCollcetion.FirstOrDefault().ArticleModelPHP;
-                SessionModel.Instance.DeviceModel.Article = CoolingDeviceListViewCellModelCollcetion.FirstOrDefault().ArticleModelPHP;
+                _dropdownDevice.LblText.Text = CoolingDeviceListViewCellModelCollection.FirstOrDefault().DisplayName;
+                SessionModel.Instance.CoolingDeviceModel.ArticleModelPHP = CoolingDeviceListViewCellModelCollection.FirstOrDefault().ArticleModelPHP;
+                SessionModel.Instance.DeviceModel.Article = CoolingDeviceListViewCellModelCollection.FirstOrDefault().ArticleModelPHP;
 
             } catch (Exception) {
             }
