@@ -55,9 +55,9 @@ namespace AlvaLor
 
 			public static readonly BindableProperty DisplayNameProperty = BindableProperty.Create(nameof(DisplayName), typeof(string), typeof(PositionCustomCell), "DisplayName", BindingMode.TwoWay, null);
 			public static readonly BindableProperty PositionIdProperty = BindableProperty.Create(nameof(PositionId), typeof(string), typeof(PositionCustomCell), "PositionId", BindingMode.TwoWay, null);
-			public static readonly BindableProperty ImagePathProperty = BindableProperty.Create("ImagePath", typeof(string), typeof(PositionCustomCell), "ImagePath", BindingMode.TwoWay, null);
+			public static readonly BindableProperty ImagePathProperty = BindableProperty.Create(nameof(ImagePath), typeof(string), typeof(PositionCustomCell), "ImagePath", BindingMode.TwoWay, null);
 
-			public string Image
+			public string ImagePath
 			{
 				get { return (string)GetValue(ImagePathProperty); }
 				set { SetValue(ImagePathProperty, value); }
@@ -77,8 +77,7 @@ namespace AlvaLor
 
 			public PositionCustomCell()
 			{
-				StackLayout xamFormsStackLayout = new StackLayout();
-				StackLayout dotNetBarsStackLyout = new StackLayout();
+				StackLayout view = new StackLayout();
 				Grid gridData = new Grid
 				{
 					RowDefinitions = {
@@ -101,10 +100,7 @@ namespace AlvaLor
 					image = new Image();
 				}
 
-				xamFormsStackLayout.BackgroundColor = Xamarin.Forms.Color.FromHex("#000");
-
-
-				dotNetBarsStackLyout.Orientation = StackOrientation.Horizontal;
+				view.BackgroundColor = Xamarin.Forms.Color.FromHex("#000");
 
 				image.HeightRequest = 40;
 				image.HorizontalOptions = LayoutOptions.Start;
@@ -118,9 +114,9 @@ namespace AlvaLor
 				gridData.Children.Add(image, 0, 0);
 				gridData.Children.Add(left, 1, 0);
 
-				xamFormsStackLayout.Children.Add(gridData);
+				view.Children.Add(gridData);
 
-				View = xamFormsStackLayout;
+				View = view;
 			}
 
 			protected override void OnBindingContextChanged()
@@ -129,8 +125,8 @@ namespace AlvaLor
 
 				if (BindingContext != null)
 				{
-					left.Text = (string)DisplayName;
-					image.Source = (string)Image;
+					left.Text = DisplayName;
+					image.Source = ImagePath;
 				}
 			}
 		}
@@ -172,7 +168,7 @@ namespace AlvaLor
 					);
 				}
 
-				_imgView.Source = (string)((PositionViewModel)BindingContext).l_Positions[0].ImagePath;
+				_imgView.Source = ((PositionViewModel)BindingContext).l_Positions[0].ImagePath;
 				_dropdownPositionWithImage.LblText.Text = ((PositionViewModel)BindingContext).l_Positions[0].DisplayName;
 
 				_dropdownPositionWithImage.ListView.SelectedItem = 0;
@@ -189,7 +185,7 @@ namespace AlvaLor
 			SessionModel.Instance.PositionModel.PositionName = position.DisplayName;
 
 			_dropdownPositionWithImage.LblText.Text = position.DisplayName;
-			_imgView.Source = (string)position.ImagePath;
+			_imgView.Source = position.ImagePath;
 			Navigation.PopPopupAsync(true);
 		}
 
