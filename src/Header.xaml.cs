@@ -7,12 +7,12 @@ namespace AlvaLor
 	[XamlCompilation (XamlCompilationOptions.Compile)]
 	public partial class Header : StackLayout
 	{
-        private NavigationPage NavPage;
+        private NavigationPage _NavPage;
 
-        public NavigationPage _NavPage
+        public NavigationPage NavPage
         {
-            get { return NavPage; }
-            set { NavPage = value; }
+            get { return _NavPage; }
+            set { _NavPage = value; }
         }
 
         public StackLayout _ButtonBack
@@ -44,7 +44,7 @@ namespace AlvaLor
 
         async void OnBackTapped(object sender, EventArgs args)
         {
-            await _NavPage.PopAsync();
+            await NavPage.PopAsync();
         }
     }
 }

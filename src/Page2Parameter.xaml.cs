@@ -27,7 +27,7 @@ namespace AlvaLor
 				this._NavPage = navPage;
 				this.setAnimation();
 				InitializeComponent();
-				this._pageHeader._NavPage = navPage;
+				this._pageHeader.NavPage = navPage;
 
 				this.BindingContext = new AlvaLor.ViewModel.Page2ParameterViewModel.ParameterViewModel();
 

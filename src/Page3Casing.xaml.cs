@@ -34,7 +34,7 @@ namespace AlvaLor
 		{
 			this.setAnimation();
 			InitializeComponent ();
-			this.pageHeader._NavPage = navPage;
+			this.pageHeader.NavPage = navPage;
 			this._NavPage = navPage;
 			this.BindingContext = new CasingViewModel(_buttonNext);
 

@@ -28,7 +28,7 @@ namespace AlvaLor
             InitializeComponent();
 
             // Header Data binding
-            _pageHeader._NavPage = navPage;
+            _pageHeader.NavPage = navPage;
 
             // Context data binding
             this.BindingContext = new SpecialViewModel(Deep.Entry,Height.Entry, Width.Entry, this._buttonNext);

@@ -137,7 +137,7 @@ namespace AlvaLor
 
 			InitializeComponent();
 
-			_pageHeader._NavPage = navPage;
+			_pageHeader.NavPage = navPage;
 			_NavPage = navPage;
 
 			this.BindingContext = new PositionViewModel();

@@ -34,7 +34,7 @@ namespace AlvaLor
             setAnimation();
 			InitializeComponent();
 
-            _pageHeader._NavPage = navPage;
+            _pageHeader.NavPage = navPage;
             _NavPage = navPage;
 
             _buttonNext.Style = (Style)Xamarin.Forms.Application.Current.Resources["buttonDeactivatedStyle"];

@@ -55,7 +55,7 @@ namespace AlvaLor
 
             InitializeComponent();
 
-            _pageHeader._NavPage = navPage;
+            _pageHeader.NavPage = navPage;
 
             this._NavPage = navPage;
 

@@ -81,7 +81,7 @@ namespace AlvaLor
             _dropdownCoolingDevice.Popup = new PopupCoolingDevice();
             _dropdownCoolingDevice.ListView.ItemTemplate = dataTemplate;
 
-            _pageHeader._NavPage = navPage;
+            _pageHeader.NavPage = navPage;
 
             if (SessionModel.Instance.DeviceModel.L_ArtModelWall.Count == 0)
             {

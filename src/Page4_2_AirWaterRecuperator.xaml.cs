@@ -43,7 +43,7 @@ namespace AlvaLor
 			InitializeComponent ();
 
 			this._NavPage = navPage;
-			this._pageHeader._NavPage = navPage;
+			this._pageHeader.NavPage = navPage;
 			this.BindingContext = new AirWaterRecuperatorViewModel ();
 
 			if (this.BindingContext != null) {

@@ -36,7 +36,7 @@ namespace AlvaLor
 
             this._NavPage = navPage;
 
-            this._pageHeader._NavPage = navPage;
+            this._pageHeader.NavPage = navPage;
 
             BindingContext = new HeatingViewModel();
 

@@ -28,7 +28,7 @@ namespace AlvaLor
             setAnimation();
             InitializeComponent ();
             _NavPage = navPage;
-            _pageHeader._NavPage = navPage;
+            _pageHeader.NavPage = navPage;
 
             BindingContext = new FanAltitudeViewModel();
 

@@ -52,7 +52,7 @@ namespace AlvaLor
             _dropdownAADevice.ListView.ItemTemplate = itemTemplate;
             
 
-            _pageHeader._NavPage = navPage;
+            _pageHeader.NavPage = navPage;
 
             if (SessionModel.Instance.DeviceModel.L_ArtModelWall.Count == 0)
             {

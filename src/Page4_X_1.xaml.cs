@@ -69,7 +69,7 @@ namespace AlvaLor
             _dropdownDevice.Popup = new PopupCoolingDevice();
             _dropdownDevice.ListView.ItemTemplate = itemTemplate;
 
-            _pageHeader._NavPage = navPage;
+            _pageHeader.NavPage = navPage;
 
 
             if (SessionModel.Instance.DeviceModel.L_ArtModelWall.Count == 0) {
