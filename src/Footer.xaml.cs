@@ -20,8 +20,8 @@ namespace AlvaLor
 
         async void OnLabelTapped(object sender, EventArgs args)
         {
-            PopupTextOnly popupPageScan = new PopupTextOnly(AppResources.IMPRESSUM_TEXT, AppResources.PROGRESSBAR_BUTTON_IMPRESSUM);
-            await Navigation.PushPopupAsync(popupPageScan);
+            PopupTextOnly popupImprint = new PopupTextOnly(AppResources.IMPRESSUM_TEXT, AppResources.PROGRESSBAR_BUTTON_IMPRESSUM);
+            await Navigation.PushPopupAsync(popupImprint);
         }
     }
 }

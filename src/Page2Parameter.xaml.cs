@@ -29,15 +29,15 @@ namespace AlvaLor
 				InitializeComponent();
 				this._pageHeader.NavPage = navPage;
 
-				this.BindingContext = new AlvaLor.ViewModel.Page2ParameterViewModel.ParameterViewModel();
+				this.BindingContext = new ParameterViewModel();
 
 				ParameterViewModel vm = (this.BindingContext as ParameterViewModel);
 				if (this.BindingContext != null)
 				{
 					this._outerTemperature.PickerControl.Items.Clear();
-					foreach (int l_tempout in vm.l_MaxTempOut)
+					foreach (int temperature in vm.l_MaxTempOut)
 					{
-						this._outerTemperature.PickerControl.Items.Add(l_tempout + StringHelper.Instance.GetDegreeExtensionString());
+						this._outerTemperature.PickerControl.Items.Add(temperature + StringHelper.Instance.GetDegreeExtensionString());
 					}
 					this._outerTemperature.PickerControl.SetBinding(Picker.SelectedIndexProperty, "MaxTempOut");
 
@@ -52,9 +52,9 @@ namespace AlvaLor
 
 
 					this._innerTemperature.PickerControl.Items.Clear();
-					foreach (int l_mintempout in vm.l_MinTempOut)
+					foreach (int temperature in vm.l_MinTempOut)
 					{
-						this._innerTemperature.PickerControl.Items.Add(l_mintempout + StringHelper.Instance.GetDegreeExtensionString());
+						this._innerTemperature.PickerControl.Items.Add(temperature + StringHelper.Instance.GetDegreeExtensionString());
 					}
 					this._innerTemperature.PickerControl.SetBinding(Picker.SelectedIndexProperty, "MinTempOut");
 
@@ -69,9 +69,9 @@ namespace AlvaLor
 
 
 					this._voltage.PickerControl.Items.Clear();
-					foreach (int l_voltage in vm.l_Voltage)
+					foreach (int voltage in vm.l_Voltage)
 					{
-						this._voltage.PickerControl.Items.Add(l_voltage + StringHelper.Instance.GetVoltageExtensionString());
+						this._voltage.PickerControl.Items.Add(voltage + StringHelper.Instance.GetVoltageExtensionString());
 					}
 					this._voltage.PickerControl.SetBinding(Picker.SelectedIndexProperty, "Voltage");
 
@@ -85,9 +85,9 @@ namespace AlvaLor
 					}
                     
 					this._frequency.PickerControl.Items.Clear();
-					foreach (int l_frequency in vm.l_Frequence)
+					foreach (int frequency in vm.l_Frequence)
 					{
-						this._frequency.PickerControl.Items.Add(l_frequency + StringHelper.Instance.GetHertzExtensionString());
+						this._frequency.PickerControl.Items.Add(frequency + StringHelper.Instance.GetHertzExtensionString());
 					}
 					this._frequency.PickerControl.SetBinding(Picker.SelectedIndexProperty, "Frequence");
 
@@ -102,9 +102,8 @@ namespace AlvaLor
 				}
 				this.OnBindingContextChanged();
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				string message = ex.Message;
 			}
 		}
 
@@ -125,9 +124,9 @@ namespace AlvaLor
 			{
 				this._frequency.PickerControl.Items.Clear();
 				ParameterViewModel vm = (this.BindingContext as ParameterViewModel);
-				foreach (int l_frequency in vm.l_Frequence)
+				foreach (int frequency in vm.l_Frequence)
 				{
-					this._frequency.PickerControl.Items.Add(l_frequency + StringHelper.Instance.GetHertzExtensionString());
+					this._frequency.PickerControl.Items.Add(frequency + StringHelper.Instance.GetHertzExtensionString());
 				}
 				this._frequency.PickerControl.SetBinding(Picker.SelectedIndexProperty, "Frequence");
 

@@ -45,7 +45,7 @@ namespace AlvaLor
 		}
 		void onButtonOKClicked(object sender, EventArgs e){
 			// Wired to the header bar's tap in the markup; it pops this page off the popup stack.
-			Rg.Plugins.Popup.Extensions.NavigationExtension.PopPopupAsync(Navigation);
+			Navigation.PopPopupAsync();
 		}
     }
 }
