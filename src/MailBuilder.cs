@@ -73,7 +73,7 @@ namespace AlvaLor
             ParameterViewModel viewModel = new ParameterViewModel();
             double voltage = viewModel.l_Voltage[SessionModel.Instance.ParameterModel.Voltage];
             double frequence = viewModel.l_Frequence[SessionModel.Instance.ParameterModel.Frequence];
-            string roofOrWallBuilding = SessionModel.Instance.DeviceModel.Article.getWandDach() == 1 ? resultTextWallBuilding : resultTextRoofBuilding;
+            string roofOrWallBuilding = SessionModel.Instance.DeviceModel.Article.getWandDach() == (int)MOUNT.MOUNT_WALL ? resultTextWallBuilding : resultTextRoofBuilding;
 
             string caseName = string.Empty;
             if (SessionModel.Instance.ChooseArticleModel.CaseGroup.Gruppe == "SO") //custom sized
@@ -92,7 +92,7 @@ namespace AlvaLor
             switch (device)
             {
                 case TYPE.TYPE_HEATING:
-                    double powerOverSurfaceCooler = Calculator.calculatePowerOverSurfaceForHeaters();
+                    double powerOverSurfaceHeater = Calculator.calculatePowerOverSurfaceForHeaters();
                     mailText += string.Format(AppResources.RESULT_MAIL_TEXT_HEATER,
                         SessionModel.Instance.TitleModel.Title,
                         SessionModel.Instance.DeviceModel.Article.getArtNr(),
@@ -106,7 +106,7 @@ namespace AlvaLor
                         SessionModel.Instance.ChooseArticleModel.Case.Hoehe,
                         SessionModel.Instance.ChooseArticleModel.Case.Tiefe,
                         positionText,
-                        powerOverSurfaceCooler,
+                        powerOverSurfaceHeater,
                         AppResources.DEVICES_NOTICE);
                     mailText += AppResources.RESULT_MAIL_FOOTER;
                     return mailText;

@@ -206,40 +206,40 @@ namespace AlvaLor.Logic.Calculator
                 minTempOut = minTempOut + 0.01;
             }
 
-            double powerForFan = 0.0;
+            double altitudeFactor = 0.0;
 
             switch (SessionModel.SessionModel.Instance.FanAltitudeModel.Index)
             {
                 case 1:
-                    powerForFan = 3.1;
+                    altitudeFactor = 3.1;
                     break;
                 case 2:
-                    powerForFan = 3.2;
+                    altitudeFactor = 3.2;
                     break;
                 case 3:
-                    powerForFan = 3.3;
+                    altitudeFactor = 3.3;
                     break;
                 case 4:
-                    powerForFan = 3.4;
+                    altitudeFactor = 3.4;
                     break;
                 case 5:
-                    powerForFan = 3.5;
+                    altitudeFactor = 3.5;
                     break;
                 case 6:
-                    powerForFan = 3.6;
+                    altitudeFactor = 3.6;
                     break;
                 case 7:
-                    powerForFan = 3.8;
+                    altitudeFactor = 3.8;
                     break;
                 case 8:
-                    powerForFan = 4.1;
+                    altitudeFactor = 4.1;
                     break;
                 default:
-                    powerForFan = 3.4;
+                    altitudeFactor = 3.4;
                     break;
             }
 
-            double calculatedPower = powerForFan * powerOverSurface / (minTempOut - maxTempOut);
+            double calculatedPower = altitudeFactor * powerOverSurface / (minTempOut - maxTempOut);
             return Math.Round(calculatedPower, MidpointRounding.AwayFromZero);
         }
 
@@ -290,21 +290,21 @@ namespace AlvaLor.Logic.Calculator
             int height = (int)SessionModel.SessionModel.Instance.ChooseArticleModel.Case.Hoehe;
             int depth = (int)SessionModel.SessionModel.Instance.ChooseArticleModel.Case.Tiefe;
 
-            double sFaktor = SessionModel.SessionModel.Instance.ChooseArticleModel.Case.KFaktor;
-            if (sFaktor == 5)
+            double kFaktor = SessionModel.SessionModel.Instance.ChooseArticleModel.Case.KFaktor;
+            if (kFaktor == 5)
             {
-                sFaktor = 5.5;
+                kFaktor = 5.5;
             }
-            if (sFaktor == 3)
+            if (kFaktor == 3)
             {
-                sFaktor = 3.5;
+                kFaktor = 3.5;
             }
 
             int max = SessionModel.SessionModel.Instance.ParameterModel.MaxTempOut,
                 min = SessionModel.SessionModel.Instance.ParameterModel.MinTempOut,
                 powerLoss = int.Parse(SessionModel.SessionModel.Instance.PowerDissipationModel.Power);
 
-            double powerOverSurface = calculatePowerOverSurface(CalculateSurface(pos, (double)width / 1000, (double)height / 1000, (double)depth / 1000), sFaktor, max, min);
+            double powerOverSurface = calculatePowerOverSurface(CalculateSurface(pos, (double)width / 1000, (double)height / 1000, (double)depth / 1000), kFaktor, max, min);
 
             if (deviceType == PrilatixLogic.TYPE.TYPE_HEATING)
             {
@@ -312,7 +312,7 @@ namespace AlvaLor.Logic.Calculator
             }
             else
             {
-                result = (double)powerLoss - powerOverSurface;
+                result = powerLoss - powerOverSurface;
             }
 
             return Math.Round(result, MidpointRounding.AwayFromZero);

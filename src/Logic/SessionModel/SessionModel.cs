@@ -48,10 +48,7 @@ namespace AlvaLor.Logic.SessionModel
             {
                 if (instance == null)
                 {
-                    if (instance == null)
-                    {
-                        instance = new SessionModel();
-                    }
+                    instance = new SessionModel();
                 }
 
                 return instance;
