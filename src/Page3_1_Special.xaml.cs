@@ -68,7 +68,7 @@ namespace AlvaLor
         async void buttonNextClicked(object sender, System.EventArgs e)
         {
             // Save the KFactor
-            SessionModel.Instance.ChooseArticleModel.Case = new gehaeuse{ KFaktor = (((SpecialViewModel)this.BindingContext)).l_K_factorValues[this._dropdownKFactor.PickerControl.SelectedIndex],
+            SessionModel.Instance.ChooseArticleModel.Case = new gehaeuse{ KFaktor = ((SpecialViewModel)this.BindingContext).l_K_factorValues[this._dropdownKFactor.PickerControl.SelectedIndex],
                 Breite = double.Parse(((SpecialViewModel)this.BindingContext).Width), Hoehe = double.Parse(((SpecialViewModel)this.BindingContext).Height),
                 Tiefe = double.Parse(((SpecialViewModel)this.BindingContext).Deep)};
 

@@ -52,7 +52,7 @@ namespace AlvaLor
             ViewModel.Page3CasingViewModel.CasingViewModel casingVM = new ViewModel.Page3CasingViewModel.CasingViewModel(null);
 
             _pageHeader.NavPage = navPage;
-            BindingContext = new ViewModel.Page3_2ChooseArticleViewModel.ChooseArticleViewModel(casingVM.l_Gehaeuse[Logic.SessionModel.SessionModel.Instance.CasingModel.Index]);
+            BindingContext = new ChooseArticleViewModel(casingVM.l_Gehaeuse[Logic.SessionModel.SessionModel.Instance.CasingModel.Index]);
 
             if (BindingContext != null)
             {

@@ -14,7 +14,7 @@ namespace AlvaLor
 {	
 	/////////////////////////////////////////////////////////////////////////////////							
 	/// <summary>
-	/// Coolding device selection popup
+	/// Cooling device selection popup
 	/// </summary>
     public partial class PopupCoolingDevice : PopupPage, IContentPageExtension, IDisposable
     {

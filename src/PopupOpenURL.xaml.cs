@@ -30,9 +30,9 @@ namespace AlvaLor
 			}
 		}
 
-		public PopupOpenURL(string sUrl)
+		public PopupOpenURL(string url)
 		{
-			this.Url = sUrl; 
+			this.Url = url;
 			InitializeComponent();
 		}
 

@@ -28,14 +28,14 @@ namespace AlvaLor.ViewModel.Page3CasingViewModel
 
         #region Binding Lists
         private Button _buttonNext;
-        private List<AlvaLor.Database.Models.gehaeuse_gr> l_gehaeuse;
-        public List<AlvaLor.Database.Models.gehaeuse_gr> l_Gehaeuse
+        private List<gehaeuse_gr> l_gehaeuse;
+        public List<gehaeuse_gr> l_Gehaeuse
         {
             get
             {
                 if (object.Equals(null, l_gehaeuse))
                 {
-                    l_gehaeuse = new List<AlvaLor.Database.Models.gehaeuse_gr>();
+                    l_gehaeuse = new List<gehaeuse_gr>();
                 }
                 // Every read re-queries the database and replaces the stored list.
                 l_gehaeuse = Requests_gehaeuse_gr.Instance.GetAllItems();
@@ -43,7 +43,7 @@ namespace AlvaLor.ViewModel.Page3CasingViewModel
             }
         }
         #endregion
-        #region Binding Variabals
+        #region Binding Variables
         private int index;
 
         public int Index

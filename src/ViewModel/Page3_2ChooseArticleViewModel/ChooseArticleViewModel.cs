@@ -17,9 +17,9 @@ namespace AlvaLor.ViewModel.Page3_2ChooseArticleViewModel
     {
 
 
-        public ChooseArticleViewModel(gehaeuse_gr CaseGroup)
+        public ChooseArticleViewModel(gehaeuse_gr caseGroup)
         {
-            _CaseGroup = CaseGroup;
+            _CaseGroup = caseGroup;
             SessionModel.Instance.ChooseArticleModel.CaseGroup = _CaseGroup;
             Sort = Requests_gehaeuse.EnmSort.Width;
         }

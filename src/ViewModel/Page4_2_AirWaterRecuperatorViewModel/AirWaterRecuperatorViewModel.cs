@@ -17,7 +17,7 @@ namespace AlvaLor.ViewModel.Page4_2_AirWaterRecuperatorViewModel
     public class AirWaterRecuperatorViewModel : INotifyPropertyChanged
     {
         #region Binding-Properties
-        private int flowTemp;
+        private int flowTempIndex;
 
         /// <summary>
         /// Flow temperature index.
@@ -25,12 +25,12 @@ namespace AlvaLor.ViewModel.Page4_2_AirWaterRecuperatorViewModel
         /// <value>The flow temperature index.</value>
         public int FlowTempIndex
         {
-            get { return flowTemp; }
+            get { return flowTempIndex; }
             set
             {
-                if (flowTemp != value)
+                if (flowTempIndex != value)
                 {
-                    flowTemp = value;
+                    flowTempIndex = value;
                     // The event name is "FlowTemp", not the property name, and OnPropertyChanged
                     // matches on this exact string to update the session.
                     OnPropertyChanged("FlowTemp");
@@ -39,16 +39,16 @@ namespace AlvaLor.ViewModel.Page4_2_AirWaterRecuperatorViewModel
         }
 
 
-        private int volume;
+        private int volumeIndex;
 
         public int VolumeIndex
         {
-            get { return volume; }
+            get { return volumeIndex; }
             set
             {
-                if (volume != value)
+                if (volumeIndex != value)
                 {
-                    volume = value;
+                    volumeIndex = value;
                     OnPropertyChanged("Volume");
                 }
             }
@@ -123,11 +123,11 @@ namespace AlvaLor.ViewModel.Page4_2_AirWaterRecuperatorViewModel
                 // example, VolumeIndex 2 stores 400 and FlowTempIndex 5 stores 15.
                 if (propertyName.Equals("Volume"))
                 {
-                    SessionModel.Instance.AirWaterRecuperatorModel.Volume = l_volume[volume];
+                    SessionModel.Instance.AirWaterRecuperatorModel.Volume = l_volume[volumeIndex];
                 }
                 else if (propertyName.Equals("FlowTemp"))
                 {
-                    SessionModel.Instance.AirWaterRecuperatorModel.FlowTemp = l_flowTemp[flowTemp];
+                    SessionModel.Instance.AirWaterRecuperatorModel.FlowTemp = l_flowTemp[flowTempIndex];
                 }
             }
 
