@@ -1,5 +1,5 @@
 /*
- * Rule tests: the formulas, branches and error paths the user jobs rest on. Expected values are
+ * Rule tests: the formulas, branches and error paths the user flows rest on. Expected values are
  * worked out by hand from the formulas and written as literals. The session is a process-wide
  * singleton, so each test sets every session value it relies on.
  */
@@ -253,8 +253,9 @@ namespace AlvaLor.Tests
             Assert.Equal(shown, string.Join("|", buttons.Where(b => b.IsVisible).Select(b => b.Text)));
         }
 
-        // Like the cooling unit page (Job09): without a wall device the page starts on the roof
-        // list, and its first device replaces the one left from an earlier page.
+        // Like the cooling unit page (FlowTests.CoolingUnit_WallAndRoofListsAndNoneErrorPopup):
+        // without a wall device the page starts on the roof list, and its first device replaces the
+        // one left from an earlier page.
         [Theory]
         [InlineData(TYPE.TYPE_HEATING)]
         [InlineData(TYPE.TYPE_AACHANGER)]

@@ -1,7 +1,8 @@
 /*
- * Job tests: one per job of JOBS.md. Each starts App as the head starts it (new Phone()), drives it
- * as a user does (typing, picking, tapping, selecting popup rows) and checks what the user sees or
- * gets. The session is a process-wide singleton, so every test sets the inputs it relies on.
+ * Flow tests: one per thing the app does for its user. Each starts App as the head starts it
+ * (new Phone()), drives it as a user does (typing, picking, tapping, selecting popup rows) and
+ * checks what the user sees or gets. The session is a process-wide singleton, so every test sets
+ * the inputs it relies on.
  */
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -14,7 +15,7 @@ using Xunit;
 
 namespace AlvaLor.Tests
 {
-    public class JobTests
+    public class FlowTests
     {
         private static SessionModel Session => SessionModel.Instance;
 
@@ -53,7 +54,7 @@ namespace AlvaLor.Tests
         private static string TopPopup => PopupNavigation.PopupStack.LastOrDefault()?.GetType().Name;
 
         [Fact]
-        public void Job01_ProjectTitle_TypedTitleGoesToSessionAndNextOpensParameters()
+        public void ProjectTitle_TypedTitleGoesToSessionAndNextOpensParameters()
         {
             var phone = new Phone();
             Assert.IsType<Page1ProjectTitle>(phone.Activity.CurrentPage);
@@ -63,7 +64,7 @@ namespace AlvaLor.Tests
         }
 
         [Fact]
-        public void Job02_SiteParameters_StartValuesSessionValuesLowVoltageAndNext()
+        public void SiteParameters_StartValuesSessionValuesLowVoltageAndNext()
         {
             Session.ParameterModel = null; // a freshly started app has no site parameters yet
             var phone = Open<Page2Parameter>();
@@ -89,7 +90,7 @@ namespace AlvaLor.Tests
         }
 
         [Fact]
-        public void Job03_EnclosureSystem_GroupsInLanguageNextDisabledForSO()
+        public void EnclosureSystem_GroupsInLanguageNextDisabledForSO()
         {
             var phone = Open<Page3Casing>();
             var screen = phone.Do("pick _dropdownSystem 1");
@@ -110,7 +111,7 @@ namespace AlvaLor.Tests
         }
 
         [Fact]
-        public void Job04_CustomSize_WholeNumbersOnlyAndNextOpensPositionWithThatCase()
+        public void CustomSize_WholeNumbersOnlyAndNextOpensPositionWithThatCase()
         {
             var phone = Open<Page3Casing>();
             phone.Do("tap _buttonManualInput");
@@ -130,7 +131,7 @@ namespace AlvaLor.Tests
         }
 
         [Fact]
-        public void Job05_ChooseEnclosure_SortedByDepthAndHeightPickedGoesToSession()
+        public void ChooseEnclosure_SortedByDepthAndHeightPickedGoesToSession()
         {
             var phone = Open<Page3_2_ChooseArticle>();
             phone.Do("tap _dropdownSortableArticle");
@@ -147,7 +148,7 @@ namespace AlvaLor.Tests
         }
 
         [Fact]
-        public void Job06_Placement_SevenPlacementsPickedGoesToSession()
+        public void Placement_SevenPlacementsPickedGoesToSession()
         {
             var phone = Open<Page3_3_Position>();
             var rows = Rows(phone.Do("tap _dropdownPositionWithImage"));
@@ -161,7 +162,7 @@ namespace AlvaLor.Tests
         }
 
         [Fact]
-        public void Job07_HeatLoad_WholeNumberAndPopupComputesFromTemperatures()
+        public void HeatLoad_WholeNumberAndPopupComputesFromTemperatures()
         {
             var phone = Open<Page3_4_PowerDissipation>();
             var page = (Page3_4_PowerDissipation)phone.Activity.CurrentPage;
@@ -181,7 +182,7 @@ namespace AlvaLor.Tests
         }
 
         [Fact]
-        public void Job08_DeviceChoice_CaseNeededPowerNumberedButtonsAndSummary()
+        public void DeviceChoice_CaseNeededPowerNumberedButtonsAndSummary()
         {
             var phone = Open<Page4Selection>(40, 35, "500");
             var screen = phone.Do();
@@ -201,7 +202,7 @@ namespace AlvaLor.Tests
         }
 
         [Fact]
-        public void Job09_CoolingUnit_WallAndRoofListsAndNoneErrorPopup()
+        public void CoolingUnit_WallAndRoofListsAndNoneErrorPopup()
         {
             var phone = Open<Page4Selection>(40, 35, "500");
             Assert.Contains("Required cooling capacity: 621 W", phone.Do("tap _buttonCooling"));
@@ -221,7 +222,7 @@ namespace AlvaLor.Tests
         }
 
         [Fact]
-        public void Job10_AirWaterExchanger_MatchingListsAndNoneErrorPopup()
+        public void AirWaterExchanger_MatchingListsAndNoneErrorPopup()
         {
             var phone = Open<Page4Selection>(40, 35, "1000");
             phone.Do("tap _buttonWater", "tap _buttonNext"); // start selection 10 °C, 200 l/h: F2 * (35 - 10)
@@ -235,7 +236,7 @@ namespace AlvaLor.Tests
         }
 
         [Fact]
-        public void Job11_Heater_CoversSurfaceLossAndNoneErrorPopup()
+        public void Heater_CoversSurfaceLossAndNoneErrorPopup()
         {
             var phone = Open<Page4Selection>(40, 35, "500");
             // 4.4 m² * 5.5 W/m²K * (10 - 5) K = 121 W: HE-W0050 is too weak
@@ -249,7 +250,7 @@ namespace AlvaLor.Tests
         }
 
         [Fact]
-        public void Job12_Fan_AltitudeAndAirFlowListsAndNoneErrorPopup()
+        public void Fan_AltitudeAndAirFlowListsAndNoneErrorPopup()
         {
             var phone = Open<Page4Selection>(25, 35, "1000");
             Assert.Contains("1. Filter fan", phone.Do());
@@ -265,7 +266,7 @@ namespace AlvaLor.Tests
         }
 
         [Fact]
-        public void Job13_AirAirExchanger_NeededWattPerKelvinAndNoneErrorPopup()
+        public void AirAirExchanger_NeededWattPerKelvinAndNoneErrorPopup()
         {
             var phone = Open<Page4Selection>(25, 35, "500");
             phone.Do("tap _buttonAirHeat");
@@ -283,7 +284,7 @@ namespace AlvaLor.Tests
         }
 
         [Fact]
-        public void Job14_Recommendation_DeviceStandardPowerAndExplanation()
+        public void Recommendation_DeviceStandardPowerAndExplanation()
         {
             var phone = Open<Page4Selection>(40, 35, "500");
             var screen = phone.Do("tap _buttonCooling", "tap _dropdownCoolingDevice", "select 1", "tap _buttonNext");
@@ -300,7 +301,7 @@ namespace AlvaLor.Tests
         }
 
         [Fact]
-        public void Job15_SendByMail_MailWithTitleAndBodyOrNoMailPopup()
+        public void SendByMail_MailWithTitleAndBodyOrNoMailPopup()
         {
             var phone = Open<Page4Selection>(40, 35, "500", "Cabinet 7");
             phone.Do("tap _buttonHeating", "pick _dropdownOuterTemperature 35", "pick _dropdownInnerTemperature 20", "tap _buttonNext", "tap _buttonNext");
@@ -325,7 +326,7 @@ namespace AlvaLor.Tests
         }
 
         [Fact]
-        public void Job16_CommonChrome_BackFooterOpenWebsiteAndPopupsClose()
+        public void CommonChrome_BackFooterOpenWebsiteAndPopupsClose()
         {
             var phone = Open<Page4Selection>(40, 35, "500");
             phone.Do("tap _buttonCooling", "tap _infoButton");
@@ -344,9 +345,9 @@ namespace AlvaLor.Tests
         }
 
         [Fact]
-        public void Job17_TitleCheck_TypedTitleValidUnlessNullOrEmpty()
+        public void TitleCheck_TypedTitleValidUnlessNullOrEmpty()
         {
-            // No page calls the title check (see report); it is applied to what the user typed.
+            // No page calls the title check; it is applied to what the user typed.
             var phone = new Phone();
             var entry = ((Page1ProjectTitle)phone.Activity.CurrentPage).FindByName<BracketEntry>("_BracketEntry").Entry;
             phone.Do("type _BracketEntry Cabinet 7");
@@ -358,7 +359,7 @@ namespace AlvaLor.Tests
         }
 
         [Fact]
-        public void Job18_OtherControls_BuildFromXamlAndDropdownOpensListPopup()
+        public void OtherControls_BuildFromXamlAndDropdownOpensListPopup()
         {
             var phone = new Phone();
             var dropdown = new ImageAndTextDropdown();
