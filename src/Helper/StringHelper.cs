@@ -116,12 +116,12 @@ namespace AlvaLor.Helper
             int tempOut = SessionModel.Instance.ParameterModel.MaxTempOut;
             int tempIn = SessionModel.Instance.ParameterModel.MinTempOut;
             // Double.Parse throws if the stored power text is not a number in the current culture.
-            double coolingPower = Double.Parse(SessionModel.Instance.PowerDissipationModel.Power);
+            double powerDissipation = Double.Parse(SessionModel.Instance.PowerDissipationModel.Power);
 
             double powerOutput = Calculator.calculatePowerOverSurface(surface, _k, tempIn, tempOut);
             // This is the dissipated power the surface does not carry off: 500 minus 120 leaves
             // 380, which drives the overtemperature.
-            double powerDissipationToOvertemperature = coolingPower - powerOutput;
+            double powerDissipationToOvertemperature = powerDissipation - powerOutput;
             double overtemperature = Calculator.calculateTemperatureWithoutCooling(powerDissipationToOvertemperature, _k, surface, tempIn);
 
             // The eight values fill placeholders 0 to 7 of the resource text in this order.
@@ -130,7 +130,7 @@ namespace AlvaLor.Helper
                 surface,
                 tempOut,
                 tempIn,
-                coolingPower,
+                powerDissipation,
                 powerOutput,
                 powerDissipationToOvertemperature,
                 overtemperature);

@@ -186,7 +186,7 @@ namespace AlvaLor.Logic.Calculator
         public static double calculatePowerForFan(Page2ParameterModel.ParameterModel paraModel)
         {
             //Calculate what the difference would be at the minimum temperature
-            double powerOverSurface = (Instance.CalculateCoolingPower(
+            double coolingPower = (Instance.CalculateCoolingPower(
                 SessionModel.SessionModel.Instance.PositionModel.Index,
 
                 SessionModel.SessionModel.Instance.ChooseArticleModel.Case.Breite,
@@ -239,7 +239,7 @@ namespace AlvaLor.Logic.Calculator
                     break;
             }
 
-            double calculatedPower = altitudeFactor * powerOverSurface / (minTempOut - maxTempOut);
+            double calculatedPower = altitudeFactor * coolingPower / (minTempOut - maxTempOut);
             return Math.Round(calculatedPower, MidpointRounding.AwayFromZero);
         }
 

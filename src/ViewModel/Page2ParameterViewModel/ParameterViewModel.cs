@@ -3,8 +3,8 @@
  * each selected index into SessionModel.Instance.ParameterModel as soon as it changes. The four
  * properties hold positions in these lists, not the values themselves, and the session receives
  * the same positions. Frequency only accepts a change while a higher voltage is selected; at 24 or
- * 48 V it only takes 0 Hz, the one frequency the page offers there. Session writes happen only while at least one PropertyChanged
- * handler is attached.
+ * 48 V it only takes 0 Hz, the one frequency the page offers there. Session writes happen only
+ * while at least one PropertyChanged handler is attached.
  */
 using System.Collections.Generic;
 using System.Linq;
